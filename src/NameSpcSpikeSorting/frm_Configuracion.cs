@@ -623,7 +623,7 @@ namespace NameSpcSpikeSorting
                 }
                 else
                 {
-                    FrmSpikeSorting.ModificarParametro("deteccion", "ambos");
+                    FrmSpikeSorting.ModificarParametro("deteccion", "both");
                 }
 
                 FrmSpikeSorting.ModificarParametro("ref_ms", txtPeriodoRefMin.Text.ToString());

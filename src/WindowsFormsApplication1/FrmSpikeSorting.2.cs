@@ -306,7 +306,7 @@ namespace WindowsFormsApplication1
                     }
                     break;
 
-                case "ambos":
+                case "both":
                     string[] series5 = { "Min. Positive Threshold" };
                     var Serie5 = chrt_Senial.Series.Add(series5[0]);
                     Serie5.ChartType = SeriesChartType.Line;
@@ -347,7 +347,7 @@ namespace WindowsFormsApplication1
                     var serie2 = chrt_Senial.Series["Min. Negative Threshold"];
                     chrt_Senial.Series.Remove(serie2);
                     break;
-                case "ambos":
+                case "both":
                     var serie3 = chrt_Senial.Series["Min. Positive Threshold"];
                     chrt_Senial.Series.Remove(serie3);
                     var serie4 = chrt_Senial.Series["Min. Negative Threshold"];
@@ -392,7 +392,7 @@ namespace WindowsFormsApplication1
                     }
                     break;
 
-                case "ambos":
+                case "both":
                     string[] series5 = { "Max. Positive Threshold" };
                     var Serie5 = chrt_Senial.Series.Add(series5[0]);
                     Serie5.ChartType = SeriesChartType.Line;
@@ -431,7 +431,7 @@ namespace WindowsFormsApplication1
                     var serie2 = chrt_Senial.Series["Max. Negative Threshold"];
                     chrt_Senial.Series.Remove(serie2);
                     break;
-                case "ambos":
+                case "both":
                     var serie3 = chrt_Senial.Series["Max. Positive Threshold"];
                     chrt_Senial.Series.Remove(serie3);
                     var serie4 = chrt_Senial.Series["Max. Negative Threshold"];

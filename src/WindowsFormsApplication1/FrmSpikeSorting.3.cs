@@ -529,10 +529,9 @@ namespace WindowsFormsApplication1
             DialogResult dialogresult;
             for (int i = 0; i < k; i++)
             {
-                // Converts a sample number to time by dividing by fs. With index 3000 and fs 30000
-                // the result is 0.1. The header says ms, so fs must be expressed in samples per
-                // millisecond for the column to be in ms.
-                time[i] = (double)VariablesGlobales.index[i] / VariablesGlobales.fs;
+                // Converts a sample number to milliseconds, as IndicesAms does. With index 3000 and
+                // fs 30000 the result is 100.
+                time[i] = (double)VariablesGlobales.index[i] / VariablesGlobales.fs * 1000;
             }
             dialogresult = MessageBox.Show("A table will be exported with the following data:\n- Sample No.\n- Appearance time (ms)\n- Assigned Cluster\n\nDo you want to continue?", "Confirm export", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if(dialogresult == DialogResult.Yes)
@@ -548,9 +547,7 @@ namespace WindowsFormsApplication1
 
                     using (System.IO.StreamWriter outputfile = System.IO.File.CreateText(ruta_completa))
                     {
-                        // The header is separated by pipes, while the data rows below are
-                        // separated by semicolons.
-                        outputfile.WriteLine("N°|Time(ms)|Cluster");
+                        outputfile.WriteLine("N°;Time(ms);Cluster");
                         for (int i = 0; i < k; i++)
                         {
                             salida = VariablesGlobales.spikesclasificados[i, 0];

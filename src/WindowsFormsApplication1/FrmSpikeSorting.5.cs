@@ -43,6 +43,9 @@ namespace WindowsFormsApplication1
             VariablesGlobales.Umbral = 0;
             VariablesGlobales.UmbralMax = 0;
             VariablesGlobales.DesvioEstandard = 0;
+            VariablesGlobales.nspk = 0;
+            VariablesGlobales.index = new uint[1];
+            VariablesGlobales.indexTemp = new uint[1];
 
             //Filtrado del dato bruto ---------------------------------------------------     
             data_filtrado = FiltroBPF();
@@ -204,8 +207,8 @@ namespace WindowsFormsApplication1
 
                     break;
 
-                // For an unknown option, nspk and index are left as they were and the steps below
-                // still run.
+                // For an unknown option nothing is detected, and the steps below still run with no
+                // spikes.
                 default:
                     MessageBox.Show("Please set an option for detection type in App.config.xml (detection = pos, neg or both)\"", "Attention", MessageBoxButtons.OK);
                     break;
@@ -433,14 +436,14 @@ namespace WindowsFormsApplication1
             if (e.Cancelled)
             {
                 Estado("Detection cancelled");
-                this.btn_Selec_Spikes.Text = "Detect Spikes";
+                this.btn_Selec_Spikes.Text = "Detect spikes";
                 this.btn_CargarDatos.Enabled = true;
                 this.Cursor = Cursors.Default;
             }
             else if (e.Error != null)
             {
                 MessageBox.Show("There was an error in Spike Detection. Details: " + e.Error.ToString());
-                this.btn_Selec_Spikes.Text = "Detect Spikes";
+                this.btn_Selec_Spikes.Text = "Detect spikes";
                 Estado("Detection failed");
                 this.btn_CargarDatos.Enabled = true;
                 this.Cursor = Cursors.Default;
@@ -448,7 +451,7 @@ namespace WindowsFormsApplication1
             else
             {
                 this.btn_CargarDatos.Text = "&Reset";
-                this.btn_Selec_Spikes.Text = "Detect Spikes";
+                this.btn_Selec_Spikes.Text = "Detect spikes";
                 this.btn_Salir.Enabled = true;
                 this.btn_CargarDatos.Enabled = true;
                 // The count comes from the spikes rows, so it shows spikes after rejection, not
