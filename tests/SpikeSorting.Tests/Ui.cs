@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -7,7 +8,7 @@ using System.Windows.Forms;
 namespace SpikeSorting.Tests
 {
     /// <summary>
-    /// Reaches the forms' private controls and workers, pumps the message loop while a worker
+    /// Reaches the forms' private controls and handlers, pumps the message loop while a worker
     /// runs, and answers modal dialogs from inside their own loop.
     /// </summary>
     static class Ui
@@ -15,6 +16,14 @@ namespace SpikeSorting.Tests
         public static T Campo<T>(object objeto, string nombre)
         {
             return (T)objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objeto);
+        }
+
+        /// <summary>
+        /// Raises a control's event the way user input does, through its protected On... method.
+        /// </summary>
+        public static void Disparar(Control control, string evento, EventArgs argumentos)
+        {
+            control.GetType().GetMethod("On" + evento, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { argumentos });
         }
 
         public static void Esperar(Func<bool> condicion, int segundos = 120)
@@ -25,36 +34,69 @@ namespace SpikeSorting.Tests
                 if (DateTime.Now > limite)
                     throw new TimeoutException();
                 Application.DoEvents();
-                Thread.Sleep(5);
             }
         }
 
         /// <summary>
-        /// Starts a timer that, for each answer in turn, waits for a modal dialog and presses its
-        /// button with that text. An answer "file:PATH" types PATH into a file dialog and
-        /// accepts it.
+        /// For each answer in turn, waits for a modal dialog and presses its button with that
+        /// text; "file:PATH" types PATH into a file dialog and accepts it. Dispose to stop answering.
         /// </summary>
-        public static System.Windows.Forms.Timer Responder(params string[] respuestas)
+        public static IDisposable Responder(params string[] respuestas)
         {
-            var pendientes = new System.Collections.Generic.Queue<string>(respuestas);
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            var pendientes = new Queue<string>(respuestas);
+            Action intento = () =>
             {
-                Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                Form dialogo = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.DialogResult == DialogResult.None);
                 if (dialogo == null || pendientes.Count == 0)
                     return;
                 string respuesta = pendientes.Dequeue();
-                Console.WriteLine("dialog " + dialogo.GetType().FullName + " '" + dialogo.Text + "' -> " + respuesta);
-                Button boton = Todos(dialogo).OfType<Button>().First(b => b.Text.Replace("&", "") == respuesta);
-                boton.PerformClick();
-                if (pendientes.Count == 0)
-                    timer.Stop();
+                string[] botones = { respuesta };
+                if (respuesta.StartsWith("file:"))
+                {
+                    Todos(dialogo).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = respuesta.Substring(5);
+                    botones = new[] { "Open", "Save" };
+                }
+                Todos(dialogo).OfType<Button>().First(b => botones.Contains(b.Text.Replace("&", ""))).PerformClick();
             };
-            timer.Start();
-            return timer;
+            Control buzon = new Control();
+            _ = buzon.Handle;
+            return new System.Threading.Timer(_ =>
+            {
+                if (pendientes.Count > 0)
+                    buzon.BeginInvoke(intento);
+            }, null, 20, 20);
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Todos(Control padre)
+        /// <summary>
+        /// Clicks a button as a user can: only while it is enabled. A worker that the click starts
+        /// reports back on the button's thread and waits there until each report is handled:
+        /// under Mono a modal dialog returns only once the message queue is empty, and a worker
+        /// that reports every sample would keep it full, so a Stop would land only after the work.
+        /// </summary>
+        public static void Pulsar(Button boton)
+        {
+            if (!boton.Enabled)
+                throw new InvalidOperationException(boton.Name + " is disabled");
+            SynchronizationContext.SetSynchronizationContext(new Contexto(boton));
+            boton.PerformClick();
+        }
+
+        class Contexto : SynchronizationContext
+        {
+            readonly Control control;
+
+            public Contexto(Control control)
+            {
+                this.control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                control.Invoke(d, state);
+            }
+        }
+
+        static IEnumerable<Control> Todos(Control padre)
         {
             foreach (Control hijo in padre.Controls)
             {
