@@ -93,10 +93,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         }
                     }
                 }
-                g.DrawString(ymax.ToString("G4"), Font, Brushes.Black, 2, plot.Top);
-                g.DrawString(ymin.ToString("G4"), Font, Brushes.Black, 2, plot.Bottom - Font.Height);
-                g.DrawString(xmin.ToString("G6"), Font, Brushes.Black, plot.Left, plot.Bottom + 2);
-                g.DrawString(xmax.ToString("G6"), Font, Brushes.Black, plot.Right - g.MeasureString(xmax.ToString("G6"), Font).Width, plot.Bottom + 2);
             }
 
             if (legend)
