@@ -298,13 +298,13 @@ namespace WindowsFormsApplication1
                         serieactual.Points.AddXY(j, spikeskN3[i, j]);
                 }
             }
-            // Each scroll bar spans the row indexes of its cluster, so an empty cluster array
-            // gives a Maximum of -1.
+            // Each scroll bar spans the series drawn in its chart, so an empty chart gives a
+            // Maximum of -1.
             switch (k)
             {
                 case 1:
                     this.hScrollBar1.Minimum = 0;
-                    this.hScrollBar1.Maximum = spikeskN1.GetLength(0) - 1;
+                    this.hScrollBar1.Maximum = chrt_kN1.Series.Count - 1;
                     this.hScrollBar1.SmallChange = 1;
                     this.hScrollBar1.LargeChange = 1;
                     chrt_kN1.Visible = true;
@@ -316,11 +316,11 @@ namespace WindowsFormsApplication1
                     break;
                 case 2:
                     this.hScrollBar1.Minimum = 0;
-                    this.hScrollBar1.Maximum = spikeskN1.GetLength(0) - 1;
+                    this.hScrollBar1.Maximum = chrt_kN1.Series.Count - 1;
                     this.hScrollBar1.SmallChange = 1;
                     this.hScrollBar1.LargeChange = 1;
                     this.hScrollBar2.Minimum = 0;
-                    this.hScrollBar2.Maximum = spikeskN2.GetLength(0) - 1;
+                    this.hScrollBar2.Maximum = chrt_kN2.Series.Count - 1;
                     this.hScrollBar2.SmallChange = 1;
                     this.hScrollBar2.LargeChange = 1;
                     chrt_kN1.Visible = true;
@@ -332,15 +332,15 @@ namespace WindowsFormsApplication1
                     break;
                 default:
                     this.hScrollBar1.Minimum = 0;
-                    this.hScrollBar1.Maximum = spikeskN1.GetLength(0) - 1;
+                    this.hScrollBar1.Maximum = chrt_kN1.Series.Count - 1;
                     this.hScrollBar1.SmallChange = 1;
                     this.hScrollBar1.LargeChange = 1;
                     this.hScrollBar2.Minimum = 0;
-                    this.hScrollBar2.Maximum = spikeskN2.GetLength(0) - 1;
+                    this.hScrollBar2.Maximum = chrt_kN2.Series.Count - 1;
                     this.hScrollBar2.SmallChange = 1;
                     this.hScrollBar2.LargeChange = 1;
                     this.hScrollBar3.Minimum = 0;
-                    this.hScrollBar3.Maximum = spikeskN3.GetLength(0) - 1;
+                    this.hScrollBar3.Maximum = chrt_kN3.Series.Count - 1;
                     this.hScrollBar3.SmallChange = 1;
                     this.hScrollBar3.LargeChange = 1;
                     chrt_kN1.Visible = true;
@@ -374,8 +374,8 @@ namespace WindowsFormsApplication1
                 btn_CargarDatos.Enabled = false;
 
                 // One progress step per iteration for each candidate cluster count, so the bar
-                // total is iteraciones * kmax.
-                InicializarBarraProgreso(VariablesGlobales.iteraciones * VariablesGlobales.kmax);
+                // total is (kmax - kmin + 1) * iteraciones.
+                InicializarBarraProgreso((VariablesGlobales.kmax - VariablesGlobales.kmin + 1) * VariablesGlobales.iteraciones);
                 BckGWorkerAGenetico.WorkerSupportsCancellation = true;
                 BckGWorkerAGenetico.WorkerReportsProgress = true;
                 BckGWorkerAGenetico.RunWorkerAsync();

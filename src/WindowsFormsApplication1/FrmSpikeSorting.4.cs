@@ -641,14 +641,16 @@ namespace WindowsFormsApplication1
             BckGWorkerCDatos.ReportProgress(Convert.ToInt32(VariablesGlobales.max_cant_lineas));
             if (VariablesGlobales.lineas_piedepagina != 0)
             {
-                // The footer is removed by dropping lineas_piedepagina values from the end, and
-                // the length is clamped at zero so the resize never receives a negative size.
+                // The footer is removed by dropping lineas_piedepagina values from the end and
+                // clearing the slot that becomes the spare trailing one, so it stays 0 as without a
+                // footer. The length is clamped at zero so the resize never receives a negative size.
                 cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - Convert.ToInt64(VariablesGlobales.lineas_piedepagina);
                 if (cantidad_filas_finalnegativas < 0)
                 {
                     cantidad_filas_finalnegativas = 0;
                 }
                 Array.Resize(ref VariablesGlobales.datos, Convert.ToInt32(cantidad_filas_finalnegativas));
+                if (VariablesGlobales.datos.Length > 0) { VariablesGlobales.datos[VariablesGlobales.datos.Length - 1] = 0; }
             }
             // Fewer than 20 values is treated as a failed load and reported as a cancellation. On
             // this path the reader is not closed here.

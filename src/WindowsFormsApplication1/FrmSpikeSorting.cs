@@ -781,15 +781,14 @@ namespace WindowsFormsApplication1
             error2 = new double[error1.Length];
             diferencia1 = new double[error1.Length];
             diferencia2 = new double[error1.Length];
-            // Gap below each step, between F before the value and Φ. The loop stops one short, so
-            // the last element stays 0.
-            for (int i = 0; i < error1.Length - 1; i++)
+            // Gap below each step, between F before the value and Φ.
+            for (int i = 0; i < error1.Length; i++)
             {
                 diferencia1[i] = cumulativo[i] - error1[i];
             }
 
             // Gap above each step, between F after value i - 1 and Φ at that value.
-            for (int i = 1; i < error1.Length; i++)
+            for (int i = 1; i <= error1.Length; i++)
             {
                 diferencia2[i - 1] = cumulativo[i] - error1[i - 1];
             }

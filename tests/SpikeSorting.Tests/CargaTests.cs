@@ -10,15 +10,17 @@ namespace SpikeSorting.Tests
     public class CargaTests
     {
         [Fact]
-        public void Carga_los_valores_despues_del_encabezado_y_los_grafica()
+        public void Carga_los_valores_entre_encabezado_y_pie_y_los_grafica()
         {
             var senal = new Senal(500, 2);
             using (var form = Flujo.Abrir())
             {
                 VariablesGlobales.lineas_encabezado = 2;
-                Flujo.Cargar(form, senal.Escribir(encabezado: 2));
+                VariablesGlobales.lineas_piedepagina = 2;
+                Flujo.Cargar(form, senal.Escribir(2, "9999", "8888"));
 
-                Assert.Equal(senal.Valores, VariablesGlobales.datos.Take(senal.Valores.Length));
+                // The values, then the spare trailing slot at 0.
+                Assert.Equal(senal.Valores.Concat(new[] { 0.0 }), VariablesGlobales.datos);
                 Assert.Equal("500", Ui.Campo<Label>(form, "lbl_NLineas").Text);
                 Assert.True(Ui.Campo<Label>(form, "lbl_NLineas").Visible);
                 Assert.Equal(VariablesGlobales.datos.Length, Ui.Campo<Chart>(form, "chrt_Senial").Series["Data"].Points.Count);

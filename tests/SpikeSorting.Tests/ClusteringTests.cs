@@ -15,9 +15,10 @@ namespace SpikeSorting.Tests
     {
         static readonly Senal senal = new Senal(6000, 24);
 
-        static FrmSpikeSorting Agrupar()
+        static FrmSpikeSorting Agrupar(int max_spikes_agraficar = 400)
         {
             var form = Flujo.Abrir();
+            VariablesGlobales.max_spikes_agraficar = max_spikes_agraficar;
             VariablesGlobales.lineas_encabezado = 2;
             VariablesGlobales.stdmin = 6;
             VariablesGlobales.iteraciones = 20;
@@ -66,12 +67,14 @@ namespace SpikeSorting.Tests
         [Fact]
         public void La_barra_muestra_un_spike_y_ver_todos_los_vuelve_a_mostrar()
         {
-            using (var form = Agrupar())
+            using (var form = Agrupar(max_spikes_agraficar: 3))
             {
                 Chart grafico = Ui.Campo<Chart>(form, "chrt_kN1");
                 HScrollBar barra = Ui.Campo<HScrollBar>(form, "hScrollBar1");
                 CheckBox todos = Ui.Campo<CheckBox>(form, "chkB_VerTotalSpikesConfig1");
-                Assert.Equal(grafico.Series.Count - 1, barra.Maximum);
+                Assert.True(VariablesGlobales.spikeskN1.GetLength(0) > 3);
+                Assert.Equal(3, grafico.Series.Count);
+                Assert.Equal(2, barra.Maximum);
 
                 barra.Value = 2;
                 Ui.Disparar(barra, "Scroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 2));
@@ -81,6 +84,15 @@ namespace SpikeSorting.Tests
                 todos.Checked = true;
                 Assert.All(grafico.Series, s => Assert.True(s.Enabled));
             }
+        }
+
+        [Fact]
+        public void El_test_ks_cuenta_el_ultimo_termino()
+        {
+            // Mean 25.667 and sample deviation 13.880 put 39 at z = 0.9606, and the largest gap is
+            // the last one: 1 - Φ(0.9606) = 0.16838. Without it the statistic is 0.14960.
+            using (var form = new FrmSpikeSorting())
+                Assert.Equal(0.16838, form.test_ks(new double[] { 2, 19, 25, 31, 38, 39 }), 5);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace SpikeSorting.Tests
 {
     /// <summary>
     /// A synthetic recording: low Gaussian noise with spikes of three shapes planted at known
-    /// samples, written one value a line behind a header.
+    /// samples, written one value a line between a header and a footer.
     /// </summary>
     public class Senal
     {
@@ -44,10 +44,10 @@ namespace SpikeSorting.Tests
             }
         }
 
-        public string Escribir(int encabezado = 2)
+        public string Escribir(int encabezado = 2, params string[] pie)
         {
             string archivo = Path.GetTempFileName();
-            var lineas = Enumerable.Repeat("header", encabezado).Concat(Valores.Select(v => v.ToString("R", CultureInfo.CurrentCulture)));
+            var lineas = Enumerable.Repeat("header", encabezado).Concat(Valores.Select(v => v.ToString("R", CultureInfo.CurrentCulture))).Concat(pie);
             File.WriteAllLines(archivo, lineas);
             return archivo;
         }
