@@ -642,8 +642,9 @@ namespace WindowsFormsApplication1
             if (VariablesGlobales.lineas_piedepagina != 0)
             {
                 // The footer is removed by dropping lineas_piedepagina values from the end and
-                // clearing the slot that becomes the spare trailing one, so it stays 0 as without a
-                // footer. The length is clamped at zero so the resize never receives a negative size.
+                // clearing the slot that becomes the spare trailing one, so it stays 0 as without
+                // a footer. The length is clamped at zero so the resize never receives a negative
+                // size.
                 cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - Convert.ToInt64(VariablesGlobales.lineas_piedepagina);
                 if (cantidad_filas_finalnegativas < 0)
                 {
