@@ -575,10 +575,13 @@ namespace WindowsFormsApplication1
 
         public static void Log2(string nombre,string logMessage )
         {
-            // Every log goes to a file named dist_<nombre>.txt in a fixed folder. The file is
-            // appended to and is created if it is missing.
+            // Every log goes to a file named dist_<nombre>.txt in the Logs folder on the current
+            // user's desktop. The folder and the file are created if they are missing, and the
+            // file is appended to.
             nombre = "dist_" + nombre;
-            System.IO.TextWriter w = System.IO.File.AppendText("C:\\Users\\Valsanor\\Desktop\\Logs\\" + nombre + ".txt");
+            string carpeta = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "Logs");
+            System.IO.Directory.CreateDirectory(carpeta);
+            System.IO.TextWriter w = System.IO.File.AppendText(System.IO.Path.Combine(carpeta, nombre + ".txt"));
             w.WriteLine("{0}", logMessage);
             w.Close();
 
@@ -627,9 +630,8 @@ namespace WindowsFormsApplication1
                     cluster3_correcto = false;
             }
 
-            // Only a uniform label within each block is checked. If two blocks receive the same
-            // label, the method still returns true.
-            if (cluster1_correcto && cluster2_correcto && cluster3_correcto)
+            // Each block must carry one label, and the three labels must differ.
+            if (cluster1_correcto && cluster2_correcto && cluster3_correcto && clu_1 != clu_2 && clu_2 != clu_3 && clu_1 != clu_3)
                 return true;
             else
                 return false;

@@ -499,8 +499,9 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Bins are half-open [a,b), except the last, which is closed [a,b]. A value that falls in
-        /// no bin (for example, below a min that was rounded up) is counted in bin 0.
+        /// Bins are half-open [a,b), except the last, which takes every value from its start up,
+        /// so a max that was rounded down still falls in it. A value that falls in no bin (for
+        /// example, below a min that was rounded up) is counted in bin 0.
         /// </summary>
         public int BuscaRango(double[,] rangos, double valorAbuscar)
         {
@@ -509,7 +510,7 @@ namespace WindowsFormsApplication1
             {
                 if (i == rangos.GetLength(0) - 1)
                 {
-                    if (valorAbuscar >= rangos[i, 0] && valorAbuscar <= rangos[i, 1])
+                    if (valorAbuscar >= rangos[i, 0])
                     {
                         indexRango = i;
                         break;
@@ -613,8 +614,12 @@ namespace WindowsFormsApplication1
             Array.Resize(ref VariablesGlobales.datos, VariablesGlobales.datos.Length + Convert.ToInt32(VariablesGlobales.max_cant_lineas));
             // cant_lineas counts every physical line read, including header lines and lines that
             // fail to parse, so max_cant_lineas limits lines read rather than values stored.
+            // inicioLineas keeps the value count at the start of each of the last
+            // lineas_piedepagina lines, so the footer can be cut by lines, numeric or not.
+            int[] inicioLineas = new int[Math.Max(1UL, VariablesGlobales.lineas_piedepagina)];
             while (!myFile.EndOfStream && cant_lineas <= Convert.ToUInt64(VariablesGlobales.max_cant_lineas))
             {
+                inicioLineas[cant_lineas % (UInt64)inicioLineas.Length] = IndexNuevoVector;
                 inputLine = myFile.ReadLine();
                 // The first lineas_encabezado lines are skipped. Blank lines and lines that don't
                 // parse are also skipped without leaving a gap, because the index only moves
@@ -633,19 +638,22 @@ namespace WindowsFormsApplication1
                 }
                 cant_lineas++;
                 BckGWorkerCDatos.ReportProgress(Convert.ToInt32(cant_lineas));
-                if (BckGWorkerCDatos.CancellationPending) { e.Cancel = true; return; }
+                if (BckGWorkerCDatos.CancellationPending) { e.Cancel = true; myFile.Close(); return; }
             }
             // The vector is trimmed to the parsed values plus one trailing element; the completion
             // handler subtracts that extra element when it shows the count.
             Array.Resize(ref VariablesGlobales.datos, IndexNuevoVector + 1);
             BckGWorkerCDatos.ReportProgress(Convert.ToInt32(VariablesGlobales.max_cant_lineas));
-            if (VariablesGlobales.lineas_piedepagina != 0)
+            if (VariablesGlobales.lineas_piedepagina != 0 && myFile.EndOfStream)
             {
-                // The footer is removed by dropping lineas_piedepagina values from the end and
-                // clearing the slot that becomes the spare trailing one, so it stays 0 as without
-                // a footer. The length is clamped at zero so the resize never receives a negative
-                // size.
-                cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - Convert.ToInt64(VariablesGlobales.lineas_piedepagina);
+                // The footer is the file's last lineas_piedepagina lines, so it is cut only when
+                // reading reached the end. The values those lines added are dropped, from the line
+                // where the footer starts, or the first line if the file is no longer than the
+                // footer, and the slot that becomes the spare trailing one is cleared so it stays 0
+                // as without a footer. The length is clamped at zero so the resize never receives
+                // a negative size.
+                UInt64 primeraLineaPie = cant_lineas - Math.Min(cant_lineas - 1, VariablesGlobales.lineas_piedepagina);
+                cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
                 if (cantidad_filas_finalnegativas < 0)
                 {
                     cantidad_filas_finalnegativas = 0;
@@ -653,15 +661,13 @@ namespace WindowsFormsApplication1
                 Array.Resize(ref VariablesGlobales.datos, Convert.ToInt32(cantidad_filas_finalnegativas));
                 if (VariablesGlobales.datos.Length > 0) { VariablesGlobales.datos[VariablesGlobales.datos.Length - 1] = 0; }
             }
-            // Fewer than 20 values is treated as a failed load and reported as a cancellation. On
-            // this path the reader is not closed here.
+            // Fewer than 20 values is treated as a failed load and reported as a cancellation.
+            myFile.Close();
             if (VariablesGlobales.datos.Length < 20)
             {
                 MessageBox.Show("Reading values \u200B\u200Bwith the parameters configured in App.config.xml returned less than 20 inserts into the data vector. Correct the parameters or use a larger data file to be able to continue with the process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 e.Cancel = true;
             }
-            else
-                myFile.Close();
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace WindowsFormsApplication1
                     // Without the refresh, ConfigurationManager.AppSettings keeps serving the
                     // cached section and LeerParametro would still return the old value.
                     ConfigurationManager.RefreshSection(configuration.AppSettings.SectionInformation.Name);
-                    return settings[key].ToString();
+                    return settings[key].Value;
                 }
             }
             catch (ConfigurationErrorsException)
@@ -267,8 +267,12 @@ namespace WindowsFormsApplication1
                 //Proceso de datos de archivo
                  x= 0;
                 i = 1;
+                // inicioLineas keeps the value count at the start of each of the last
+                // lineas_piedepagina lines, so the footer can be cut by lines, numeric or not.
+                int[] inicioLineas = new int[Math.Max(1UL, VariablesGlobales.lineas_piedepagina)];
                 while (!objReader.EndOfStream && i <= Convert.ToUInt64(VariablesGlobales.max_cant_lineas))
                 {
+                    inicioLineas[i % (ulong)inicioLineas.Length] = x;
                     texto = objReader.ReadLine();
                     if (i > VariablesGlobales.lineas_encabezado)
                     {
@@ -288,17 +292,21 @@ namespace WindowsFormsApplication1
                     i += 1;
                 }
 
-                if (VariablesGlobales.lineas_piedepagina != 0)
+                if (VariablesGlobales.lineas_piedepagina != 0 && objReader.EndOfStream)
                 {
-                    // The footer count is subtracted from the array length, which at this point
-                    // includes the spare slot. A negative result is clamped to 0, which empties
-                    // the vector.
-                    p = (Convert.ToInt64(VariablesGlobales.datos.Length) - Convert.ToInt64(VariablesGlobales.lineas_piedepagina));
+                    // The footer is the file's last lineas_piedepagina lines, so it is cut only
+                    // when reading reached the end: the values those lines added are subtracted
+                    // from the array length, which at this point includes the spare slot, and the
+                    // slot that becomes the spare one is cleared. A negative result is clamped to
+                    // 0, which empties the vector.
+                    ulong primeraLineaPie = i - Math.Min(i - 1, VariablesGlobales.lineas_piedepagina);
+                    p = (Convert.ToInt64(VariablesGlobales.datos.Length) - (x - inicioLineas[primeraLineaPie % (ulong)inicioLineas.Length]));
                     if (p < 0)
                     {
                         p = 0;
                     }
                     Array.Resize(ref VariablesGlobales.datos, Convert.ToInt32(p));
+                    if (VariablesGlobales.datos.Length > 0) { VariablesGlobales.datos[VariablesGlobales.datos.Length - 1] = 0; }
                 }
                 // Fewer than 20 values stops the pipeline here, before the statistics and
                 // detection steps run.
@@ -716,9 +724,9 @@ namespace WindowsFormsApplication1
             n = vector.Distinct().ToArray();
 
 
-            // When values repeat, each distinct value keeps the height of its first occurrence in
-            // sorted order. Distinct() preserves that sorted order, so n lines up with vector run
-            // by run.
+            // When values repeat, each distinct value keeps the height of its last occurrence in
+            // sorted order, where the empirical CDF lands after the whole run. Distinct() preserves
+            // that sorted order, so n lines up with vector run by run.
             if (vector.Length != n.Length)
             {
 
@@ -726,7 +734,7 @@ namespace WindowsFormsApplication1
                 nuevovectoraux = new double[n.Length];
                 for (int i = 0; i < vector.Length; i++)
                 {
-                    if (vector[i] == n[j])
+                    if (i == vector.Length - 1 || vector[i + 1] != n[j])
                     {
                         nuevovectoraux[j] = vectoraux[i];
                         j++;
