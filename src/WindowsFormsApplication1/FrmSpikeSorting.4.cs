@@ -647,11 +647,10 @@ namespace WindowsFormsApplication1
             if (VariablesGlobales.lineas_piedepagina != 0 && myFile.EndOfStream)
             {
                 // The footer is the file's last lineas_piedepagina lines, so it is cut only when
-                // reading reached the end. The values those lines added are dropped, from the line
-                // where the footer starts, or the first line if the file is no longer than the
-                // footer, and the slot that becomes the spare trailing one is cleared so it stays 0
-                // as without a footer. The length is clamped at zero so the resize never receives
-                // a negative size.
+                // reading reached the end: the values those lines added are dropped (all of them
+                // if the file is no longer than the footer), and the slot that becomes the spare
+                // trailing one is cleared so it stays 0 as without a footer. The length is clamped
+                // at zero so the resize never receives a negative size.
                 UInt64 primeraLineaPie = cant_lineas - Math.Min(cant_lineas - 1, VariablesGlobales.lineas_piedepagina);
                 cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
                 if (cantidad_filas_finalnegativas < 0)
