@@ -107,14 +107,14 @@ namespace NameSpcSpikeSorting
                     // The flag is cleared first and set back to true only when the user accepts
                     // the restart, so declining leaves it false.
                     VariablesGlobales.boton_reset_activado = false;
-                    DialogResult d1 = DialogResult.None;
+                    DialogResult respuesta = DialogResult.None;
 
-                    d1 = MessageBox.Show("The configuration has been saved successfully. It is necessary to restart the application for the changes to take effect. Do you want to restart it now?", "Attention",
+                    respuesta = MessageBox.Show("The configuration has been saved successfully. It is necessary to restart the application for the changes to take effect. Do you want to restart it now?", "Attention",
                                           MessageBoxButtons.YesNo,
                                           MessageBoxIcon.Exclamation,
                                           MessageBoxDefaultButton.Button1);
 
-                    if (d1 == DialogResult.Yes)
+                    if (respuesta == DialogResult.Yes)
                     {
                         VariablesGlobales.boton_reset_activado = true;
                         // A new instance is launched before this one exits. The flag above is
@@ -670,18 +670,18 @@ namespace NameSpcSpikeSorting
 
         private void btn_PorDefecto_Click(object sender, EventArgs e)
         {
-            DialogResult d1 = DialogResult.None;
+            DialogResult respuesta = DialogResult.None;
 
             // The default button is No, so pressing Enter on this prompt keeps the current
             // entries.
-            d1 = MessageBox.Show("Do you want to set the default parameters?", "Attention",
+            respuesta = MessageBox.Show("Do you want to set the default parameters?", "Attention",
                                  MessageBoxButtons.YesNo,
                                  MessageBoxIcon.Warning,
                                  MessageBoxDefaultButton.Button2);
 
             // Only an explicit Yes replaces the entries. Closing the prompt any other way leaves
             // them unchanged.
-            if (d1 == DialogResult.Yes)
+            if (respuesta == DialogResult.Yes)
             {
                 this.CargarConfiguracionPorDefecto();
             }

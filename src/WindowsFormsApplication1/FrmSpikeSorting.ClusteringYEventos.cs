@@ -46,13 +46,13 @@ namespace WindowsFormsApplication1
                     // Genes before the cut point are exchanged in place between chromosome i and
                     // its partner. A later i can pick an already-crossed chromosome as partner, so
                     // the swaps compound within a single pass.
-                    for (int nd1 = 0; nd1 < posiciones; nd1++)
+                    for (int gen = 0; gen < posiciones; gen++)
                     {
                         for (int j = 0; j < kactual; j++)
                         {
-                            med[j] = matrizDeCromosomas[i, nd1, j];
-                            matrizDeCromosomas[i, nd1, j] = matrizDeCromosomas[ccruce, nd1, j];
-                            matrizDeCromosomas[ccruce, nd1, j] = med[j];
+                            med[j] = matrizDeCromosomas[i, gen, j];
+                            matrizDeCromosomas[i, gen, j] = matrizDeCromosomas[ccruce, gen, j];
+                            matrizDeCromosomas[ccruce, gen, j] = med[j];
                         }
                         // Resets the swap buffer to zero before the next gene. Every slot is
                         // overwritten before it is read, so the reset does not change the result.
@@ -71,7 +71,7 @@ namespace WindowsFormsApplication1
             System.Random nd = new System.Random(SemillaAleatorio());
             for (int i = 0; i < cromos; i++)
             {
-                for (int nd1= 0 ; nd1 < genes; nd1++)
+                for (int gen = 0; gen < genes; gen++)
                 {
                     for (int j = 0; j < kactual; j++)
                     {
@@ -81,8 +81,8 @@ namespace WindowsFormsApplication1
                             // Draws a new value uniformly between the gene's bounds: with bounds 2
                             // and 10 and NextDouble 0.25, the value is 0.25 * 8 + 2 = 4. It is
                             // then rounded to four decimals.
-                            aux = (double)(nd.NextDouble() * (MatrizDeRangos[1, nd1] - MatrizDeRangos[0, nd1]) + MatrizDeRangos[0, nd1]);
-                            matrizDeCromosomas[i, nd1, j] = System.Math.Round(aux, 4);
+                            aux = (double)(nd.NextDouble() * (MatrizDeRangos[1, gen] - MatrizDeRangos[0, gen]) + MatrizDeRangos[0, gen]);
+                            matrizDeCromosomas[i, gen, j] = System.Math.Round(aux, 4);
                         }
                     }
                 }

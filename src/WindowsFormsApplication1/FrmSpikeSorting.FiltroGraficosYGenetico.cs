@@ -1052,7 +1052,7 @@ namespace WindowsFormsApplication1
             double[,,] cromos_mix;
             double[,,] NuevoCromosoma = new double[cromos, genes, kactual];
             int indice_copia = 0;
-            int ShooterR = 0;
+            int elegido = 0;
             Random rnd2 = new Random(SemillaAleatorio());
 
             /* Sumamos las copias de los cromosomas que tienen distancias cercanas a 
@@ -1093,12 +1093,12 @@ namespace WindowsFormsApplication1
              *  de manera aleatoria, ya sean cromosomas copiados o no. */
             for (int i = 0; i < cromos; i++)
             {
-                ShooterR = rnd2.Next(0, cromos_mix.GetLength(0));
+                elegido = rnd2.Next(0, cromos_mix.GetLength(0));
                 for (int j = 0; j < genes; j++)
                 {
                     for (int k = 0; k < kactual; k++)
                     {
-                        NuevoCromosoma[i, j, k] = cromos_mix[ShooterR, j, k];
+                        NuevoCromosoma[i, j, k] = cromos_mix[elegido, j, k];
                     }
                 }
             }

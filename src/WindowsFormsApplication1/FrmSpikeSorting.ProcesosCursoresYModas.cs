@@ -34,30 +34,30 @@ namespace WindowsFormsApplication1
             // The ranges are computed once from the data and passed to Mutacion, so mutated genes
             // are drawn against the same bounds for every k.
             double[,] rangos = CalcularRangos(inspk);
-            double[,,] stNikita;
+            double[,,] poblacion;
             double[,] dist;
             // Every k from kmin through kmax inclusive gets its own freshly generated population;
             // nothing from the population of one k is carried over into the next.
             for (int k = kmin; k < kmax + 1; k++)
             {
-                stNikita = GenerarCromosomas(inspk, k, filas, cromosomas);
+                poblacion = GenerarCromosomas(inspk, k, filas, cromosomas);
                 for (int i = 0; i < iteraciones; i++)
                 {
                     // The result of CalcularDistCentros is read below as dist[0,0] (converted to
                     // an int) and dist[0,1], and it is handed whole to GenerarCopias, so its
                     // layout has to match what those calls expect.
-                    dist = CalcularDistCentros(stNikita, inspk);
+                    dist = CalcularDistCentros(poblacion, inspk);
                     // The save and copy step only runs when procesar_solucion is set; when it is
                     // not, the loop still does crossover and mutation on the same population.
                     if (VariablesGlobales.procesar_solucion)
                     {
                         // The solution is saved before GenerarCopias rebuilds the population, so
                         // it is taken from the population that dist was computed for.
-                        GuardarSolucion(stNikita, Convert.ToInt32(dist[0, 0]), dist[0, 1], k, filas);
-                        stNikita = GenerarCopias(stNikita, dist, cromosomas, k, filas);
+                        GuardarSolucion(poblacion, Convert.ToInt32(dist[0, 0]), dist[0, 1], k, filas);
+                        poblacion = GenerarCopias(poblacion, dist, cromosomas, k, filas);
                     }
-                    stNikita = Crossover(stNikita, tcruza, k, cromosomas, filas);
-                    stNikita = Mutacion(stNikita, tmutacion, k, cromosomas, filas, rangos);
+                    poblacion = Crossover(poblacion, tcruza, k, cromosomas, filas);
+                    poblacion = Mutacion(poblacion, tmutacion, k, cromosomas, filas, rangos);
                     // One progress report is sent per iteration, and ProgressChanged advances the
                     // bar by one step for each. The bar's step count therefore has to agree with
                     // (kmax - kmin + 1) * iteraciones for it to fill exactly.
@@ -604,7 +604,7 @@ namespace WindowsFormsApplication1
             StreamReader myFile = new StreamReader(VariablesGlobales.nombre_archivo_completo);
             string inputLine;
             UInt64 cant_lineas;
-            Int64 cantidad_filas_finalnegativas = 0;
+            Int64 largo_sin_pie = 0;
             // The data vector is rebuilt from scratch here: it is sized to max_cant_lineas + 1 up
             // front and then trimmed once reading ends.
             Array.Resize(ref VariablesGlobales.datos, 1);
@@ -652,12 +652,12 @@ namespace WindowsFormsApplication1
                 // trailing one is cleared so it stays 0 as without a footer. The length is clamped
                 // at zero so the resize never receives a negative size.
                 UInt64 primeraLineaPie = cant_lineas - Math.Min(cant_lineas - 1, VariablesGlobales.lineas_piedepagina);
-                cantidad_filas_finalnegativas = Convert.ToInt64(VariablesGlobales.datos.Length) - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
-                if (cantidad_filas_finalnegativas < 0)
+                largo_sin_pie = Convert.ToInt64(VariablesGlobales.datos.Length) - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
+                if (largo_sin_pie < 0)
                 {
-                    cantidad_filas_finalnegativas = 0;
+                    largo_sin_pie = 0;
                 }
-                Array.Resize(ref VariablesGlobales.datos, Convert.ToInt32(cantidad_filas_finalnegativas));
+                Array.Resize(ref VariablesGlobales.datos, Convert.ToInt32(largo_sin_pie));
                 if (VariablesGlobales.datos.Length > 0) { VariablesGlobales.datos[VariablesGlobales.datos.Length - 1] = 0; }
             }
             // Fewer than 20 values is treated as a failed load and reported as a cancellation.

@@ -24,7 +24,7 @@ namespace WindowsFormsApplication1
 
 				// At 1920x1080 (RAncho = RAlto = 1) this gives XX = floor((1920 - 1751) / 2) = 84
 				// and YY = floor((1080 - 1025) / 2) = 27, which centres the form on the screen.
-				// The centring uses the global AnchoActual and AltoActual, so Rendimensionar must
+				// The centring uses the global AnchoActual and AltoActual, so Redimensionar must
 				// have run first to set them.
 				int XX = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AnchoActual - (1751 * RAncho)) / 2)));
 				int YY = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AltoActual - (1025 * RAlto)) / 2)));
@@ -180,7 +180,7 @@ namespace WindowsFormsApplication1
 		}
 
 		//Función para redimensionar a RESOLUCIONES EN 16:9 (resoluciones grandes tipo 4K, pero si se trata dejar en 16:9
-		public void Rendimensionar()
+		public void Redimensionar()
 		{
 			float fact_letra = 8.25F;
 			System.Windows.Forms.Screen primaryScreen = System.Windows.Forms.Screen.PrimaryScreen;
@@ -294,7 +294,7 @@ namespace WindowsFormsApplication1
 		/// </summary>
 		private void FrmSpikeSorting_Shown(object sender, System.EventArgs e)
 		{
-			this.Rendimensionar();
+			this.Redimensionar();
 		}
 
 

@@ -348,19 +348,19 @@ namespace WindowsFormsApplication1
         /// </summary>
         public Double Mediana(Double[] vector)
         {
-            Double bolretorno = 0;
+            Double retorno = 0;
             Array.Sort(vector);
             if (vector.Length % 2 == 0)
             {
                 // For an even count the median is the mean of the two middle values. For example,
                 // {1, 3, 5, 9} gives (3 + 5) / 2 = 4.
-                bolretorno = Convert.ToDouble((((Convert.ToDouble(vector[(vector.Length / 2 - 1)])) + (Convert.ToDouble(vector[(vector.Length / 2)]))) / 2));
+                retorno = Convert.ToDouble((((Convert.ToDouble(vector[(vector.Length / 2 - 1)])) + (Convert.ToDouble(vector[(vector.Length / 2)]))) / 2));
             }
             else
             {
-                bolretorno = Convert.ToDouble(vector[vector.Length / 2]);
+                retorno = Convert.ToDouble(vector[vector.Length / 2]);
             }
-            return bolretorno;
+            return retorno;
         }
 
         public Double Media(Double[] vector)
@@ -382,13 +382,13 @@ namespace WindowsFormsApplication1
         /// </summary>
         public Double STD(Double[] vector)
         {
-            Double stdvector = 0; //desvio estandar
+            Double media = 0;
             Double sumatoria = 0;
             Double bolretorno = 0;
-            stdvector = vector.Average(); //media
+            media = vector.Average(); //media
             for (int i = 0; i < vector.Length; i++)
             {
-                sumatoria = sumatoria + System.Math.Pow((vector[i] - stdvector), 2);   //se eleva cada componente a la 2
+                sumatoria = sumatoria + System.Math.Pow((vector[i] - media), 2);   //se eleva cada componente a la 2
             }
 
             bolretorno = Math.Sqrt(sumatoria / (vector.Length - 1));  // se calcula la raiz de la sumatoria de los componentes elevados a 2
