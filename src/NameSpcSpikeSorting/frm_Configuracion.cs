@@ -533,7 +533,7 @@ namespace NameSpcSpikeSorting
             txt_LineasEncabezado.Text = VariablesGlobales.lineas_encabezado.ToString();
             txt_LineasPieDePagina.Text = VariablesGlobales.lineas_piedepagina.ToString();
             txt_FS.Text = VariablesGlobales.fs.ToString();
-            txt_UnidadAmplitud.Text = VariablesGlobales.unidad_amplitud.ToString();
+            txt_UnidadAmplitud.Text = VariablesGlobales.unidad_amplitud;
 
             #endregion
 
@@ -601,11 +601,11 @@ namespace NameSpcSpikeSorting
 
                 // Values are passed as raw text, so any formatting the user typed, such as spaces,
                 // is stored as typed.
-                FrmSpikeSorting.ModificarParametro("max_cant_lineas", txt_CantidadLineas.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("lineas_encabezado", txt_LineasEncabezado.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("lineas_piedepagina", txt_LineasPieDePagina.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("fs", txt_FS.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("unidad_amplitud", txt_UnidadAmplitud.Text.ToString());
+                FrmSpikeSorting.ModificarParametro("max_cant_lineas", txt_CantidadLineas.Text);
+                FrmSpikeSorting.ModificarParametro("lineas_encabezado", txt_LineasEncabezado.Text);
+                FrmSpikeSorting.ModificarParametro("lineas_piedepagina", txt_LineasPieDePagina.Text);
+                FrmSpikeSorting.ModificarParametro("fs", txt_FS.Text);
+                FrmSpikeSorting.ModificarParametro("unidad_amplitud", txt_UnidadAmplitud.Text);
 
                 #endregion
 
@@ -626,32 +626,32 @@ namespace NameSpcSpikeSorting
                     FrmSpikeSorting.ModificarParametro("deteccion", "both");
                 }
 
-                FrmSpikeSorting.ModificarParametro("ref_ms", txtPeriodoRefMin.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("stdmax", txtUmbralDetMax.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("stdmin", txtUmbralDetMin.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("w_pre", txtPuntosPreEvento.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("w_post", txtPuntosPostEvento.Text.ToString());
+                FrmSpikeSorting.ModificarParametro("ref_ms", txtPeriodoRefMin.Text);
+                FrmSpikeSorting.ModificarParametro("stdmax", txtUmbralDetMax.Text);
+                FrmSpikeSorting.ModificarParametro("stdmin", txtUmbralDetMin.Text);
+                FrmSpikeSorting.ModificarParametro("w_pre", txtPuntosPreEvento.Text);
+                FrmSpikeSorting.ModificarParametro("w_post", txtPuntosPostEvento.Text);
 
                 #endregion
 
                 #region "Algoritmo genético"
 
-                FrmSpikeSorting.ModificarParametro("cromosomas", txtCromosomas.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("iteraciones", txtIteraciones.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("kmin", txtKmin.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("kmax", txtKmax.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("tasa_cruza", txtTasaCruza.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("tasa_mutacion", txtTasaMutacion.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("semilla_random", txtSemillaRandom.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("max_spikes_agraficar", txtMax_Spikes_AGraficar.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("rel_dist_clusters", txtDistanciaEntreClusters.Text.ToString());
+                FrmSpikeSorting.ModificarParametro("cromosomas", txtCromosomas.Text);
+                FrmSpikeSorting.ModificarParametro("iteraciones", txtIteraciones.Text);
+                FrmSpikeSorting.ModificarParametro("kmin", txtKmin.Text);
+                FrmSpikeSorting.ModificarParametro("kmax", txtKmax.Text);
+                FrmSpikeSorting.ModificarParametro("tasa_cruza", txtTasaCruza.Text);
+                FrmSpikeSorting.ModificarParametro("tasa_mutacion", txtTasaMutacion.Text);
+                FrmSpikeSorting.ModificarParametro("semilla_random", txtSemillaRandom.Text);
+                FrmSpikeSorting.ModificarParametro("max_spikes_agraficar", txtMax_Spikes_AGraficar.Text);
+                FrmSpikeSorting.ModificarParametro("rel_dist_clusters", txtDistanciaEntreClusters.Text);
 
                 #endregion
 
                 #region "Caracterización wavelets"
 
-                FrmSpikeSorting.ModificarParametro("escalas", txtEscalas.Text.ToString());
-                FrmSpikeSorting.ModificarParametro("entradas", txtEntradasGenes.Text.ToString());
+                FrmSpikeSorting.ModificarParametro("escalas", txtEscalas.Text);
+                FrmSpikeSorting.ModificarParametro("entradas", txtEntradasGenes.Text);
 
                 #endregion
             }

@@ -25,7 +25,7 @@ namespace WindowsFormsApplication1
             med.Initialize();
             for (int i = 0; i < cromos; i++)
             {
-                probabilidad = (double)nd.NextDouble();
+                probabilidad = nd.NextDouble();
                 // tcruza acts as a per-chromosome probability: with tcruza = 0.8, about 80 of 100
                 // chromosomes start a swap.
                 if (probabilidad<=tcruza) 
@@ -75,13 +75,13 @@ namespace WindowsFormsApplication1
                 {
                     for (int j = 0; j < kactual; j++)
                     {
-                        probabilidad = (double)nd.NextDouble();
+                        probabilidad = nd.NextDouble();
                         if (probabilidad<=tmutacion)
                         {
                             // Draws a new value uniformly between the gene's bounds: with bounds 2
                             // and 10 and NextDouble 0.25, the value is 0.25 * 8 + 2 = 4. It is
                             // then rounded to four decimals.
-                            aux = (double)(nd.NextDouble() * (MatrizDeRangos[1, gen] - MatrizDeRangos[0, gen]) + MatrizDeRangos[0, gen]);
+                            aux = nd.NextDouble() * (MatrizDeRangos[1, gen] - MatrizDeRangos[0, gen]) + MatrizDeRangos[0, gen];
                             matrizDeCromosomas[i, gen, j] = System.Math.Round(aux, 4);
                         }
                     }
@@ -463,7 +463,7 @@ namespace WindowsFormsApplication1
                 // The progress total must match the number of ReportProgress steps the detection
                 // worker makes. It is built as 13 fixed steps, w_post steps, two passes over the
                 // data, and two passes over the data plus 18.
-                InicializarBarraProgreso(13 + Convert.ToInt32(VariablesGlobales.w_post) + Convert.ToInt32(VariablesGlobales.datos.Length) + Convert.ToInt32(VariablesGlobales.datos.Length) + (VariablesGlobales.datos.Length + 18) + (VariablesGlobales.datos.Length + 18));
+                InicializarBarraProgreso(13 + Convert.ToInt32(VariablesGlobales.w_post) + VariablesGlobales.datos.Length + VariablesGlobales.datos.Length + (VariablesGlobales.datos.Length + 18) + (VariablesGlobales.datos.Length + 18));
 
                 BckGWorkerDSpikes.WorkerSupportsCancellation = true;
                 BckGWorkerDSpikes.WorkerReportsProgress = true;
@@ -531,7 +531,7 @@ namespace WindowsFormsApplication1
             {
                 // Converts a sample number to milliseconds, as IndicesAms does. With index 3000 and
                 // fs 30000 the result is 100.
-                time[i] = (double)VariablesGlobales.index[i] / VariablesGlobales.fs * 1000;
+                time[i] = VariablesGlobales.index[i] / VariablesGlobales.fs * 1000;
             }
             dialogresult = MessageBox.Show("A table will be exported with the following data:\n- Sample No.\n- Appearance time (ms)\n- Assigned Cluster\n\nDo you want to continue?", "Confirm export", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if(dialogresult == DialogResult.Yes)

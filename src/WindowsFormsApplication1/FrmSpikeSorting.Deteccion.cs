@@ -82,7 +82,7 @@ namespace WindowsFormsApplication1
                     VariablesGlobales.nspk = 0; //number of spikes detected
                     // The search skips w_pre + 2 samples at the start and w_post + 2 at the end,
                     // so a window around any hit has room for the two extra samples on each side.
-                    udx_raw = Buscar(data_reconstruido, Convert.ToInt32(VariablesGlobales.w_pre) + 2, Convert.ToInt32(data_reconstruido.Length) - Convert.ToInt32(VariablesGlobales.w_post) - 2, 1, VariablesGlobales.Umbral, 0);
+                    udx_raw = Buscar(data_reconstruido, Convert.ToInt32(VariablesGlobales.w_pre) + 2, data_reconstruido.Length - Convert.ToInt32(VariablesGlobales.w_post) - 2, 1, VariablesGlobales.Umbral, 0);
                     loc_aux = 0;
 
                     for (int udxs = 0; udxs < udx_raw.Length; udxs++)
@@ -96,13 +96,13 @@ namespace WindowsFormsApplication1
                         // This is the refractory rule. A crossing is only used if it lies at least
                         // reff samples after the last accepted peak, so one spike is never counted
                         // twice.
-                        if (Convert.ToDouble(udx_raw[udxs]) >= Convert.ToDouble(loc_aux + VariablesGlobales.reff))
+                        if (udx_raw[udxs] >= loc_aux + VariablesGlobales.reff)
                         {
                             // This window starts just after the crossing and covers about half of
                             // reff. The peak is searched for inside it.
-                            spk_aux = RecortarVector(data_filtrado, Convert.ToInt32(udx_raw[udxs]) + 1, Convert.ToInt32(udx_raw[udxs]) + Convert.ToInt32(Math.Floor(Convert.ToDouble(VariablesGlobales.reff / 2)) - 1) + 1);
+                            spk_aux = RecortarVector(data_filtrado, udx_raw[udxs] + 1, udx_raw[udxs] + (VariablesGlobales.reff / 2 - 1) + 1);
                             ma = spk_aux.Max();
-                            udx = Convert.ToInt32(Array.IndexOf(spk_aux, ma));
+                            udx = Array.IndexOf(spk_aux, ma);
                             // A peak at offset 0 is not recorded. The crossing is then skipped
                             // without moving loc_aux.
                             if (udx == 0) { }
@@ -111,8 +111,8 @@ namespace WindowsFormsApplication1
                                 // The peak position is the crossing plus its offset in the window.
                                 // index always keeps one spare slot at the end, and the slot is
                                 // grown after each write.
-                                VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
-                                loc_aux = Convert.ToDouble(VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)]);
+                                VariablesGlobales.index[VariablesGlobales.nspk] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
+                                loc_aux = VariablesGlobales.index[VariablesGlobales.nspk];
                                 Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length + 1);
                                 VariablesGlobales.nspk = VariablesGlobales.nspk + 1;
                             }
@@ -142,16 +142,16 @@ namespace WindowsFormsApplication1
                             return;
                         }
 
-                        if (Convert.ToDouble(udx_raw[udxs]) >= Convert.ToDouble(loc_aux + VariablesGlobales.reff))
+                        if (udx_raw[udxs] >= loc_aux + VariablesGlobales.reff)
                         {
-                            spk_aux = RecortarVector(data_filtrado, Convert.ToInt32(udx_raw[udxs]) + 1, Convert.ToInt32(udx_raw[udxs]) + Convert.ToInt32(Math.Floor(Convert.ToDouble(VariablesGlobales.reff / 2)) - 1) + 1);
+                            spk_aux = RecortarVector(data_filtrado, udx_raw[udxs] + 1, udx_raw[udxs] + (VariablesGlobales.reff / 2 - 1) + 1);
                             ma = spk_aux.Min();
-                            udx = Convert.ToInt32(Array.IndexOf(spk_aux, ma));
+                            udx = Array.IndexOf(spk_aux, ma);
                             if (udx == 0) { }
                             else
                             {
-                                VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
-                                loc_aux = Convert.ToDouble(VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)]);
+                                VariablesGlobales.index[VariablesGlobales.nspk] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
+                                loc_aux = VariablesGlobales.index[VariablesGlobales.nspk];
                                 Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length + 1);
                                 VariablesGlobales.nspk = VariablesGlobales.nspk + 1;
                             }
@@ -170,7 +170,7 @@ namespace WindowsFormsApplication1
                     VariablesGlobales.nspk = 0; //number of spikes detected
                     // Detection in both directions works on |x|, so the crossing and the peak use
                     // magnitude whatever the sign.
-                    udx_raw = Buscar(AbsVector(data_reconstruido), Convert.ToInt32(VariablesGlobales.w_pre) + 2, Convert.ToInt32(data_reconstruido.Length) - Convert.ToInt32(VariablesGlobales.w_post) - 2, 1, VariablesGlobales.Umbral, 0);
+                    udx_raw = Buscar(AbsVector(data_reconstruido), Convert.ToInt32(VariablesGlobales.w_pre) + 2, data_reconstruido.Length - Convert.ToInt32(VariablesGlobales.w_post) - 2, 1, VariablesGlobales.Umbral, 0);
                     loc_aux = 0;
 
                     for (int udxs = 0; udxs < udx_raw.Length; udxs++)
@@ -182,18 +182,18 @@ namespace WindowsFormsApplication1
                             return;
                         }
 
-                        if (Convert.ToDouble(udx_raw[udxs]) >= Convert.ToDouble(loc_aux + VariablesGlobales.reff))
+                        if (udx_raw[udxs] >= loc_aux + VariablesGlobales.reff)
                         {
-                            spk_aux = RecortarVector(data_filtrado, Convert.ToInt32(udx_raw[udxs]) + 1, Convert.ToInt32(udx_raw[udxs]) + Convert.ToInt32(Math.Floor(Convert.ToDouble(VariablesGlobales.reff / 2)) - 1) + 1);
+                            spk_aux = RecortarVector(data_filtrado, udx_raw[udxs] + 1, udx_raw[udxs] + (VariablesGlobales.reff / 2 - 1) + 1);
 
                             spk_aux = AbsVector(spk_aux);
                             ma = spk_aux.Max();
-                            udx = Convert.ToInt32(Array.IndexOf(spk_aux, ma));
+                            udx = Array.IndexOf(spk_aux, ma);
                             if (udx == 0) { }
                             else
                             {
-                                VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
-                                loc_aux = Convert.ToDouble(VariablesGlobales.index[(int)Convert.ToUInt32(VariablesGlobales.nspk)]);
+                                VariablesGlobales.index[VariablesGlobales.nspk] = Convert.ToUInt32(udx) + Convert.ToUInt32(udx_raw[udxs]);
+                                loc_aux = VariablesGlobales.index[VariablesGlobales.nspk];
                                 Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length + 1);
                                 VariablesGlobales.nspk = VariablesGlobales.nspk + 1;
                             }
@@ -219,7 +219,7 @@ namespace WindowsFormsApplication1
             // Each row holds w_pre + w_post samples plus 2 extra on each side. The extra columns
             // are removed at the end. Rows start at zero, and a row that is never filled stays all
             // zero.
-            VariablesGlobales.spikes = new double[Convert.ToInt32(VariablesGlobales.nspk), Convert.ToInt32(w_spk) + 4];
+            VariablesGlobales.spikes = new double[VariablesGlobales.nspk, Convert.ToInt32(w_spk) + 4];
             VariablesGlobales.spikes.Initialize();
 
 
@@ -295,7 +295,7 @@ namespace WindowsFormsApplication1
             if (borrados == true)
             {
                 // This has one row per surviving spike and the same width as spikes.
-                VariablesGlobales.spikesTemp = new double[Convert.ToInt32(VariablesGlobales.spikes.GetLength(0)) - maximos.Length, Convert.ToInt32(VariablesGlobales.spikes.GetLength(1))];
+                VariablesGlobales.spikesTemp = new double[VariablesGlobales.spikes.GetLength(0) - maximos.Length, VariablesGlobales.spikes.GetLength(1)];
                 for (int cont = 0; cont < VariablesGlobales.spikes.GetLength(0); cont++)
                 {
                     if (BckGWorkerDSpikes.CancellationPending)
@@ -392,7 +392,7 @@ namespace WindowsFormsApplication1
             // spike. The guard avoids creating a matrix with negative width.
             if (VariablesGlobales.spikes.GetLength(1) > 4)
             {
-                VariablesGlobales.spikesTemp2 = new double[Convert.ToInt32(VariablesGlobales.spikes.GetLength(0)), Convert.ToInt32(VariablesGlobales.spikes.GetLength(1) - 4)];
+                VariablesGlobales.spikesTemp2 = new double[VariablesGlobales.spikes.GetLength(0), VariablesGlobales.spikes.GetLength(1) - 4];
                 VariablesGlobales.spikesTemp2.Initialize();
                 //borrar los 2 primeros y los 2 últimos datos de la matriz spikes pasando sus valores a una matriz temporal
                 for (int cont = 0; cont < VariablesGlobales.spikes.GetLength(0); cont++)
@@ -557,46 +557,46 @@ namespace WindowsFormsApplication1
             // For example, with a screen width of 1920 and RAncho of 1, the left edge is
             // floor((1920 − 1751) / 2) = 84. Convert.ToInt16 throws an exception if a scaled value
             // goes past 32767.
-            int width_inicial = Convert.ToInt16(Math.Floor((Convert.ToDouble(VariablesGlobales.AnchoActual - (1751) * RAncho) / 2)));
-            int height_inicial = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AltoActual - (565) * RAlto) / 2)));
+            int width_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AnchoActual - (1751) * RAncho) / 2));
+            int height_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AltoActual - (565) * RAlto) / 2));
 
             Location = new Point(width_inicial, height_inicial);
-            this.Size = new Size((int)Convert.ToInt16((1751) * RAncho), (int)Convert.ToInt16((565) * RAlto));
+            this.Size = new Size(Convert.ToInt16((1751) * RAncho), Convert.ToInt16((565) * RAlto));
 
-            this.pnl_SpikeSorting.Size = new Size((int)Convert.ToInt16((1707) * RAncho), (int)Convert.ToInt16((475) * RAlto));
-            this.chrt_Senial.Size = new Size((int)Convert.ToInt16((1376) * RAncho), (int)Convert.ToInt16((406) * RAlto));
+            this.pnl_SpikeSorting.Size = new Size(Convert.ToInt16((1707) * RAncho), Convert.ToInt16((475) * RAlto));
+            this.chrt_Senial.Size = new Size(Convert.ToInt16((1376) * RAncho), Convert.ToInt16((406) * RAlto));
             
             //lbl_NLineasLeyenda
-            this.lbl_NLineasLeyenda.Size = new Size((int)Convert.ToInt16((93) * RAncho), (int)Convert.ToInt16((44) * RAlto));
-            this.lbl_NLineasLeyenda.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((13) * VariablesGlobales.RAlto));
+            this.lbl_NLineasLeyenda.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
+            this.lbl_NLineasLeyenda.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((13) * VariablesGlobales.RAlto));
             
             //lbl_NLineas
-            this.lbl_NLineas.Size = new Size((int)Convert.ToInt16((93) * RAncho), (int)Convert.ToInt16((44) * RAlto));
-            this.lbl_NLineas.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((74) * VariablesGlobales.RAlto));
+            this.lbl_NLineas.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
+            this.lbl_NLineas.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((74) * VariablesGlobales.RAlto));
 
             //chkB_Umbral
-            this.chkB_Umbral.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((151) * VariablesGlobales.RAlto));
+            this.chkB_Umbral.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((151) * VariablesGlobales.RAlto));
 
             //chkB_UmbralMax
-            this.chkB_UmbralMax.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((187) * VariablesGlobales.RAlto));
+            this.chkB_UmbralMax.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((187) * VariablesGlobales.RAlto));
 
             //chkB_Grilla_Datos
-            this.chkB_Grilla_Datos.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((223) * VariablesGlobales.RAlto));
+            this.chkB_Grilla_Datos.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((223) * VariablesGlobales.RAlto));
 
             //chkB_Leyenda_Datos
-            this.chkB_Leyenda_Datos.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((259) * VariablesGlobales.RAlto));
+            this.chkB_Leyenda_Datos.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((259) * VariablesGlobales.RAlto));
 
             //lbl_NSpikesLeyenda
-            this.lbl_NSpikesLeyenda.Size = new Size((int)Convert.ToInt16((93) * RAncho), (int)Convert.ToInt16((44) * RAlto));
-            this.lbl_NSpikesLeyenda.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((314) * VariablesGlobales.RAlto));
+            this.lbl_NSpikesLeyenda.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
+            this.lbl_NSpikesLeyenda.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((314) * VariablesGlobales.RAlto));
             
             //lbl_NSpikes
-            this.lbl_NSpikes.Size = new Size((int)Convert.ToInt16((93) * RAncho), (int)Convert.ToInt16((44) * RAlto));
-            this.lbl_NSpikes.Location = new Point((int)Convert.ToInt16((1410) * VariablesGlobales.RAncho), (int)Convert.ToInt16((375) * VariablesGlobales.RAlto));
+            this.lbl_NSpikes.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
+            this.lbl_NSpikes.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((375) * VariablesGlobales.RAlto));
             
             //pnl_grp1
-            this.pnl_grp1.Location = new Point((int)Convert.ToInt16((136) * RAncho), (int)Convert.ToInt16((19) * RAlto));
-            this.pnl_grp1.Size = new Size((int)Convert.ToInt16((1548) * RAncho), (int)Convert.ToInt16((435) * RAlto));
+            this.pnl_grp1.Location = new Point(Convert.ToInt16((136) * RAncho), Convert.ToInt16((19) * RAlto));
+            this.pnl_grp1.Size = new Size(Convert.ToInt16((1548) * RAncho), Convert.ToInt16((435) * RAlto));
 
             // The panel is made visible only after it has been placed and sized.
             this.pnl_grp1.Visible = true;

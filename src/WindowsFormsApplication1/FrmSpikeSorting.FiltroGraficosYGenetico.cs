@@ -43,7 +43,7 @@ namespace WindowsFormsApplication1
             // padding continues the signal's slope instead of starting from a step. With 4th-order
             // coefficients nfilt = 4 and nfact = 12, so 12 reflected samples are prepended in
             // reverse order, x[12] down to x[1].
-            x0 = Math.Round(Convert.ToDouble(VariablesGlobales.datos[0]) * 2.0, 4);
+            x0 = Math.Round(VariablesGlobales.datos[0] * 2.0, 4);
             int i = 0;
 
             /* APPEND FIRST (start) AND LAST (end) VALUES FOR INITIAL CONDITIONS */
@@ -51,7 +51,7 @@ namespace WindowsFormsApplication1
             {
                 // Datos grows by one slot after every write, so after the loop it holds one spare
                 // slot at index i, which the next resize then fills.
-                Datos[i] = Math.Round(x0 - Convert.ToDouble(VariablesGlobales.datos[j]), 4);
+                Datos[i] = Math.Round(x0 - VariablesGlobales.datos[j], 4);
 
                 Array.Resize(ref Datos, Datos.Length + 1);
                 i++;
@@ -64,21 +64,21 @@ namespace WindowsFormsApplication1
 
             for (int j = 0; j <= numero_datos - 2; j++)
             {
-                Datos[i + j] = Math.Round(Convert.ToDouble(VariablesGlobales.datos[j]), 4);
+                Datos[i + j] = Math.Round(VariablesGlobales.datos[j], 4);
                 k = i + j + 1;
                 // Progress is reported once per sample and once per filter step, so the worker's
                 // progress total must count every one of these calls.
                 BckGWorkerDSpikes.ReportProgress(1);
             }
 
-            xlast = Math.Round(Convert.ToDouble(VariablesGlobales.datos[numero_datos - 2]) * 2.0, 4);
+            xlast = Math.Round(VariablesGlobales.datos[numero_datos - 2] * 2.0, 4);
 
             // Odd reflection about the last copied sample, running backwards for nfact + 1
             // samples, from numero_datos - 3 down to numero_datos - 2 - nfact. This loop leaves
             // one extra trailing slot, which the resize below removes.
             for (int j = numero_datos - 3; j >= numero_datos - 2 - nfact; j--)
             {
-                Datos[k] = Math.Round(xlast - Convert.ToDouble(VariablesGlobales.datos[j]), 4);
+                Datos[k] = Math.Round(xlast - VariablesGlobales.datos[j], 4);
                 Array.Resize(ref Datos, Datos.Length + 1);
                 k++;
             }
@@ -129,7 +129,7 @@ namespace WindowsFormsApplication1
         {
             double[] y = new double[1];
             int i, j;
-            y[0] = Math.Round(Convert.ToDouble(b[0]) * Convert.ToDouble(x[0]), 4);
+            y[0] = Math.Round(b[0] * x[0], 4);
 
             // Warm-up for the first ord samples, where fewer than ord past inputs exist. Only
             // terms with a non-negative index are summed, so missing history counts as zero.
@@ -140,12 +140,12 @@ namespace WindowsFormsApplication1
 
                 for (j = 0; j < i + 1; j++)
                 {
-                    y[i] = Math.Round(Convert.ToDouble(y[i]) + Convert.ToDouble(b[j]) * Convert.ToDouble(x[i - j]), 4);
+                    y[i] = Math.Round(y[i] + b[j] * x[i - j], 4);
                 }
 
                 for (j = 0; j < i; j++)
                 {
-                    y[i] = Math.Round(Convert.ToDouble(y[i]) - Convert.ToDouble(a[j + 1]) * Convert.ToDouble(y[i - j - 1]), 4);
+                    y[i] = Math.Round(y[i] - a[j + 1] * y[i - j - 1], 4);
                 }
                 BckGWorkerDSpikes.ReportProgress(1);
             }
@@ -160,12 +160,12 @@ namespace WindowsFormsApplication1
 
                 for (j = 0; j < ord + 1; j++)
                 {
-                    y[i] = Math.Round(Convert.ToDouble(y[i]) + Convert.ToDouble(b[j]) * Convert.ToDouble(x[i - j]), 4);
+                    y[i] = Math.Round(y[i] + b[j] * x[i - j], 4);
                 }
 
                 for (j = 0; j < ord; j++)
                 {
-                    y[i] = Math.Round(Convert.ToDouble(y[i]) - Convert.ToDouble(a[j + 1]) * Convert.ToDouble(y[i - j - 1]), 4);
+                    y[i] = Math.Round(y[i] - a[j + 1] * y[i - j - 1], 4);
                 }
 
                 BckGWorkerDSpikes.ReportProgress(1);
@@ -573,7 +573,7 @@ namespace WindowsFormsApplication1
                     NuevaDistanciaCenEu_2[j] = Math.Sqrt(sum_cuad);
                 }
                 distminima = NuevaDistanciaCenEu_2.Min();
-                valor_distminima = Convert.ToInt32(Array.IndexOf(NuevaDistanciaCenEu_2, distminima));
+                valor_distminima = Array.IndexOf(NuevaDistanciaCenEu_2, distminima);
 
                 VariablesGlobales.spikesclasificados[sum_res, 0] = valor_distminima + 1;
                 VariablesGlobales.conteospikesclas[valor_distminima, 1] = VariablesGlobales.conteospikesclas[valor_distminima, 1] + 1;
@@ -851,7 +851,7 @@ namespace WindowsFormsApplication1
 
                     NuevaDistanciaCenEu_3 = NuevaDistanciaCenEu_2.Min();
 
-                    MinIndex = Convert.ToInt32(Array.IndexOf(NuevaDistanciaCenEu_2, NuevaDistanciaCenEu_3));
+                    MinIndex = Array.IndexOf(NuevaDistanciaCenEu_2, NuevaDistanciaCenEu_3);
                     dist_spkpobk[index_cromosoma, i, 0] = MinIndex;
 
                     da_min[index_cromosoma, 1] = da_min[index_cromosoma, 1] + NuevaDistanciaCenEu_3;
@@ -1011,7 +1011,7 @@ namespace WindowsFormsApplication1
                         p_crm = i * genes;
                         for (int j = 0; j < cromosomas.GetLength(1); j++)
                         {
-                            VariablesGlobales.solucion[j + 3 + p_crm] = cromosomas[Convert.ToInt32(ncrom), j, i];
+                            VariablesGlobales.solucion[j + 3 + p_crm] = cromosomas[ncrom, j, i];
                         }
                     }
                 }
@@ -1027,7 +1027,7 @@ namespace WindowsFormsApplication1
                     p_crm = i * genes;
                     for (int j = 0; j < cromosomas.GetLength(1); j++)
                     {
-                        VariablesGlobales.solucion[j + 3 + p_crm] = cromosomas[Convert.ToInt32(ncrom), j, i];
+                        VariablesGlobales.solucion[j + 3 + p_crm] = cromosomas[ncrom, j, i];
                     }
                 }
             }

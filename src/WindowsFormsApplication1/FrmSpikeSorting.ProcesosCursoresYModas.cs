@@ -491,7 +491,7 @@ namespace WindowsFormsApplication1
             // When two bins tie, IndexOf picks the first, so the lower bin wins.
             val = Enumerable.Max(RepeticionesRango);
             val = Enumerable.Max(RepeticionesRango);
-            indexModa = Convert.ToInt32(Array.IndexOf(RepeticionesRango, val));
+            indexModa = Array.IndexOf(RepeticionesRango, val);
             A = Rango[indexModa, 0];
             B = Rango[indexModa, 1];
             Moda = (A + B) / 2;
@@ -567,7 +567,7 @@ namespace WindowsFormsApplication1
                 }
             }
             val = Enumerable.Max(repeticiones);
-            indMAximo = Convert.ToInt32(Array.IndexOf(repeticiones, val));
+            indMAximo = Array.IndexOf(repeticiones, val);
             Moda = distintos[indMAximo];
             return Moda;
         }
@@ -617,7 +617,7 @@ namespace WindowsFormsApplication1
             // inicioLineas keeps the value count at the start of each of the last
             // lineas_piedepagina lines, so the footer can be cut by lines, numeric or not.
             int[] inicioLineas = new int[Math.Max(1UL, VariablesGlobales.lineas_piedepagina)];
-            while (!myFile.EndOfStream && cant_lineas <= Convert.ToUInt64(VariablesGlobales.max_cant_lineas))
+            while (!myFile.EndOfStream && cant_lineas <= VariablesGlobales.max_cant_lineas)
             {
                 inicioLineas[cant_lineas % (UInt64)inicioLineas.Length] = IndexNuevoVector;
                 inputLine = myFile.ReadLine();
@@ -652,7 +652,7 @@ namespace WindowsFormsApplication1
                 // trailing one is cleared so it stays 0 as without a footer. The length is clamped
                 // at zero so the resize never receives a negative size.
                 UInt64 primeraLineaPie = cant_lineas - Math.Min(cant_lineas - 1, VariablesGlobales.lineas_piedepagina);
-                largo_sin_pie = Convert.ToInt64(VariablesGlobales.datos.Length) - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
+                largo_sin_pie = VariablesGlobales.datos.Length - (IndexNuevoVector - inicioLineas[primeraLineaPie % (UInt64)inicioLineas.Length]);
                 if (largo_sin_pie < 0)
                 {
                     largo_sin_pie = 0;
@@ -704,7 +704,7 @@ namespace WindowsFormsApplication1
                 this.btn_Selec_Spikes.Enabled = true;
                 // The number shown is the length minus one, which leaves out the extra element
                 // added during trimming.
-                this.lbl_NLineas.Text = (Convert.ToInt32(VariablesGlobales.datos.Length) - 1).ToString();
+                this.lbl_NLineas.Text = (VariablesGlobales.datos.Length - 1).ToString();
                 this.lbl_NLineasLeyenda.Visible = true;
                 this.lbl_NLineas.Visible = true;
                 Estado("Data upload finished");

@@ -26,8 +26,8 @@ namespace WindowsFormsApplication1
 				// and YY = floor((1080 - 1025) / 2) = 27, which centres the form on the screen.
 				// The centring uses the global AnchoActual and AltoActual, so Redimensionar must
 				// have run first to set them.
-				int XX = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AnchoActual - (1751 * RAncho)) / 2)));
-				int YY = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AltoActual - (1025 * RAlto)) / 2)));
+				int XX = Convert.ToInt16(Math.Floor((VariablesGlobales.AnchoActual - (1751 * RAncho)) / 2));
+				int YY = Convert.ToInt16(Math.Floor((VariablesGlobales.AltoActual - (1025 * RAlto)) / 2));
 				this.Location = new System.Drawing.Point(XX, YY);
 
 
@@ -36,68 +36,68 @@ namespace WindowsFormsApplication1
 				// Convert.ToInt16. That rounds to the nearest integer, with halves going to the
 				// even neighbour. It throws OverflowException for results above 32767, so the
 				// design numbers must stay well below 32767 / ratio.
-				this.Size = new System.Drawing.Size((int)Convert.ToInt16(1751 * RAncho), (int)Convert.ToInt16(1025 * RAlto));
+				this.Size = new System.Drawing.Size(Convert.ToInt16(1751 * RAncho), Convert.ToInt16(1025 * RAlto));
 				// The panel is 44 units narrower and 90 units shorter than the form, leaving room
 				// for the form border and caption. This gap must be kept if either height changes.
-				this.pnl_SpikeSorting.Size = new System.Drawing.Size((int)Convert.ToInt16(1707 * RAncho), (int)Convert.ToInt16(935 * RAlto));
+				this.pnl_SpikeSorting.Size = new System.Drawing.Size(Convert.ToInt16(1707 * RAncho), Convert.ToInt16(935 * RAlto));
 
 
-				this.chrt_kN1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_kN2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN2.Location = new System.Drawing.Point((int)Convert.ToInt16(527 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN2.Location = new System.Drawing.Point(Convert.ToInt16(527 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_kN3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
 				// The result charts have the same X positions as the kN charts, except 530 instead
 				// of 527 for the second. They are also 400 units tall instead of 343, so the two
 				// sets overlap on the same area.
-				this.chrt_Resultados1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
-				this.chrt_Resultados2.Location = new System.Drawing.Point((int)Convert.ToInt16(530 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados2.Location = new System.Drawing.Point(Convert.ToInt16(530 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
-				this.chrt_Resultados3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.grpBox_KN1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.grpBox_KN2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN2.Location = new System.Drawing.Point((int)Convert.ToInt16(527 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN2.Location = new System.Drawing.Point(Convert.ToInt16(527 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.grpBox_KN3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.hScrollBar1.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar1.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar1.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar1.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.hScrollBar2.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar2.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar2.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar2.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.hScrollBar3.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar3.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar3.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar3.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.chkB_VerTotalSpikesConfig1.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
-				this.chkB_VerTotalSpikesConfig2.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
-				this.chkB_VerTotalSpikesConfig3.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig1.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig2.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig3.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
 
-				this.lbl_Resultado_Target1.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target1.Location = new System.Drawing.Point((int)Convert.ToInt16(97 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target1.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target1.Location = new System.Drawing.Point(Convert.ToInt16(97 * RAncho), Convert.ToInt16(111 * RAlto));
 
-				this.lbl_Resultado_Target2.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target2.Location = new System.Drawing.Point((int)Convert.ToInt16(606 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target2.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target2.Location = new System.Drawing.Point(Convert.ToInt16(606 * RAncho), Convert.ToInt16(111 * RAlto));
 
-				this.lbl_Resultado_Target3.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target3.Location = new System.Drawing.Point((int)Convert.ToInt16(1115 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target3.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target3.Location = new System.Drawing.Point(Convert.ToInt16(1115 * RAncho), Convert.ToInt16(111 * RAlto));
 
 
 				// Y = 476 places the panel below the group boxes, which end at 367 + 54 = 421.
-				this.pnl_grp2.Location = new System.Drawing.Point((int)Convert.ToInt16(136 * RAncho), (int)Convert.ToInt16(476 * RAlto));
-				this.pnl_grp2.Size = new System.Drawing.Size((int)Convert.ToInt16(1548 * RAncho), (int)Convert.ToInt16(435 * RAlto));
+				this.pnl_grp2.Location = new System.Drawing.Point(Convert.ToInt16(136 * RAncho), Convert.ToInt16(476 * RAlto));
+				this.pnl_grp2.Size = new System.Drawing.Size(Convert.ToInt16(1548 * RAncho), Convert.ToInt16(435 * RAlto));
 				// The panel is made visible in both branches, so it is always shown once this
 				// method has run.
 				this.pnl_grp2.Visible = true;
@@ -105,69 +105,69 @@ namespace WindowsFormsApplication1
 			else
 			{
 
-				int XX = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AnchoActual - (1751 * RAncho)) / 2)));
+				int XX = Convert.ToInt16(Math.Floor((VariablesGlobales.AnchoActual - (1751 * RAncho)) / 2));
 				// At 1080 high: YY = floor((1080 - 565) / 2) = 257.
-				int YY = Convert.ToInt16(Math.Floor(Convert.ToDouble((VariablesGlobales.AltoActual - (565 * RAlto)) / 2)));
+				int YY = Convert.ToInt16(Math.Floor((VariablesGlobales.AltoActual - (565 * RAlto)) / 2));
 				this.Location = new System.Drawing.Point(XX, YY);
 
 
-				this.Size = new System.Drawing.Size((int)Convert.ToInt16(1751 * RAncho), (int)Convert.ToInt16(565 * RAlto));
-				this.pnl_SpikeSorting.Size = new System.Drawing.Size((int)Convert.ToInt16(1707 * RAncho), (int)Convert.ToInt16(475 * RAlto));
+				this.Size = new System.Drawing.Size(Convert.ToInt16(1751 * RAncho), Convert.ToInt16(565 * RAlto));
+				this.pnl_SpikeSorting.Size = new System.Drawing.Size(Convert.ToInt16(1707 * RAncho), Convert.ToInt16(475 * RAlto));
 
 
-				this.chrt_kN1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_kN2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN2.Location = new System.Drawing.Point((int)Convert.ToInt16(527 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN2.Location = new System.Drawing.Point(Convert.ToInt16(527 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_kN3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(343 * RAlto));
-				this.chrt_kN3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_kN3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(343 * RAlto));
+				this.chrt_kN3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
-				this.chrt_Resultados1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
-				this.chrt_Resultados2.Location = new System.Drawing.Point((int)Convert.ToInt16(530 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados2.Location = new System.Drawing.Point(Convert.ToInt16(530 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.chrt_Resultados3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(400 * RAlto));
-				this.chrt_Resultados3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(18 * RAlto));
+				this.chrt_Resultados3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(400 * RAlto));
+				this.chrt_Resultados3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(18 * RAlto));
 
-				this.grpBox_KN1.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN1.Location = new System.Drawing.Point((int)Convert.ToInt16(18 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN1.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN1.Location = new System.Drawing.Point(Convert.ToInt16(18 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.grpBox_KN2.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN2.Location = new System.Drawing.Point((int)Convert.ToInt16(527 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN2.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN2.Location = new System.Drawing.Point(Convert.ToInt16(527 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.grpBox_KN3.Size = new System.Drawing.Size((int)Convert.ToInt16(486 * RAncho), (int)Convert.ToInt16(54 * RAlto));
-				this.grpBox_KN3.Location = new System.Drawing.Point((int)Convert.ToInt16(1036 * RAncho), (int)Convert.ToInt16(367 * RAlto));
+				this.grpBox_KN3.Size = new System.Drawing.Size(Convert.ToInt16(486 * RAncho), Convert.ToInt16(54 * RAlto));
+				this.grpBox_KN3.Location = new System.Drawing.Point(Convert.ToInt16(1036 * RAncho), Convert.ToInt16(367 * RAlto));
 
-				this.hScrollBar1.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar1.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar1.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar1.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.hScrollBar2.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar2.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar2.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar2.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.hScrollBar3.Size = new System.Drawing.Size((int)Convert.ToInt16(80 * RAncho), (int)Convert.ToInt16(37 * RAlto));
-				this.hScrollBar3.Location = new System.Drawing.Point((int)Convert.ToInt16(207 * RAncho), (int)Convert.ToInt16(13 * RAlto));
+				this.hScrollBar3.Size = new System.Drawing.Size(Convert.ToInt16(80 * RAncho), Convert.ToInt16(37 * RAlto));
+				this.hScrollBar3.Location = new System.Drawing.Point(Convert.ToInt16(207 * RAncho), Convert.ToInt16(13 * RAlto));
 
-				this.chkB_VerTotalSpikesConfig1.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
-				this.chkB_VerTotalSpikesConfig2.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
-				this.chkB_VerTotalSpikesConfig3.Location = new System.Drawing.Point((int)Convert.ToInt16(15 * RAncho), (int)Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig1.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig2.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
+				this.chkB_VerTotalSpikesConfig3.Location = new System.Drawing.Point(Convert.ToInt16(15 * RAncho), Convert.ToInt16(23 * RAlto));
 
-				this.lbl_Resultado_Target1.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target1.Location = new System.Drawing.Point((int)Convert.ToInt16(97 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target1.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target1.Location = new System.Drawing.Point(Convert.ToInt16(97 * RAncho), Convert.ToInt16(111 * RAlto));
 
-				this.lbl_Resultado_Target2.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target2.Location = new System.Drawing.Point((int)Convert.ToInt16(606 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target2.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target2.Location = new System.Drawing.Point(Convert.ToInt16(606 * RAncho), Convert.ToInt16(111 * RAlto));
 
-				this.lbl_Resultado_Target3.Size = new System.Drawing.Size((int)Convert.ToInt16(328 * RAncho), (int)Convert.ToInt16(163 * RAlto));
-				this.lbl_Resultado_Target3.Location = new System.Drawing.Point((int)Convert.ToInt16(1115 * RAncho), (int)Convert.ToInt16(111 * RAlto));
+				this.lbl_Resultado_Target3.Size = new System.Drawing.Size(Convert.ToInt16(328 * RAncho), Convert.ToInt16(163 * RAlto));
+				this.lbl_Resultado_Target3.Location = new System.Drawing.Point(Convert.ToInt16(1115 * RAncho), Convert.ToInt16(111 * RAlto));
 
 
 				// With no upper panel, pnl_grp2 takes the top of the area at Y = 19.
-				this.pnl_grp2.Location = new System.Drawing.Point((int)Convert.ToInt16(136 * RAncho), (int)Convert.ToInt16(19 * RAlto));
-				this.pnl_grp2.Size = new System.Drawing.Size((int)Convert.ToInt16(1548 * RAncho), (int)Convert.ToInt16(435 * RAlto));
+				this.pnl_grp2.Location = new System.Drawing.Point(Convert.ToInt16(136 * RAncho), Convert.ToInt16(19 * RAlto));
+				this.pnl_grp2.Size = new System.Drawing.Size(Convert.ToInt16(1548 * RAncho), Convert.ToInt16(435 * RAlto));
 				this.pnl_grp2.Visible = true;
 			}
 
@@ -195,26 +195,26 @@ namespace WindowsFormsApplication1
 
 			// The buttons share X = 23 and are spaced 60 units apart vertically (23, 83, 143, 203,
 			// 263). A new button must continue that step or it will overlap the others.
-			this.btn_CargarDatos.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.btn_CargarDatos.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(23 * VariablesGlobales.RAlto));
+			this.btn_CargarDatos.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.btn_CargarDatos.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(23 * VariablesGlobales.RAlto));
 
-			this.btn_Selec_Spikes.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.btn_Selec_Spikes.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(83 * VariablesGlobales.RAlto));
+			this.btn_Selec_Spikes.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.btn_Selec_Spikes.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(83 * VariablesGlobales.RAlto));
 
-			this.btn_ClusteringGenetico.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.btn_ClusteringGenetico.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(143 * VariablesGlobales.RAlto));
+			this.btn_ClusteringGenetico.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.btn_ClusteringGenetico.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(143 * VariablesGlobales.RAlto));
 
-			this.btm_Exportar.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.btm_Exportar.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(203 * VariablesGlobales.RAlto));
+			this.btm_Exportar.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.btm_Exportar.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(203 * VariablesGlobales.RAlto));
 
-			this.btn_Salir.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.btn_Salir.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(263 * VariablesGlobales.RAlto));
+			this.btn_Salir.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.btn_Salir.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(263 * VariablesGlobales.RAlto));
 
-			this.prgBar.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(24 * VariablesGlobales.RAlto));
-			this.prgBar.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(358 * VariablesGlobales.RAlto));
+			this.prgBar.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(24 * VariablesGlobales.RAlto));
+			this.prgBar.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(358 * VariablesGlobales.RAlto));
 
-			this.lbl_estado.Size = new System.Drawing.Size((int)Convert.ToInt16(93 * VariablesGlobales.RAncho), (int)Convert.ToInt16(44 * VariablesGlobales.RAlto));
-			this.lbl_estado.Location = new System.Drawing.Point((int)Convert.ToInt16(23 * VariablesGlobales.RAncho), (int)Convert.ToInt16(395 * VariablesGlobales.RAlto));
+			this.lbl_estado.Size = new System.Drawing.Size(Convert.ToInt16(93 * VariablesGlobales.RAncho), Convert.ToInt16(44 * VariablesGlobales.RAlto));
+			this.lbl_estado.Location = new System.Drawing.Point(Convert.ToInt16(23 * VariablesGlobales.RAncho), Convert.ToInt16(395 * VariablesGlobales.RAlto));
 
 
 
@@ -254,9 +254,9 @@ namespace WindowsFormsApplication1
 			this.chkB_VerTotalSpikesConfig3.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra, System.Drawing.FontStyle.Regular);
 			// The result labels use the base size plus 3.75, for example 8.25 + 3.75 = 12 at 1920
 			// wide and 4 + 3.75 = 7.75 below 1000.
-			this.lbl_Resultado_Target1.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + (float)3.75, System.Drawing.FontStyle.Bold);
-			this.lbl_Resultado_Target2.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + (float)3.75, System.Drawing.FontStyle.Bold);
-			this.lbl_Resultado_Target3.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + (float)3.75, System.Drawing.FontStyle.Bold);
+			this.lbl_Resultado_Target1.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + 3.75F, System.Drawing.FontStyle.Bold);
+			this.lbl_Resultado_Target2.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + 3.75F, System.Drawing.FontStyle.Bold);
+			this.lbl_Resultado_Target3.Font = new System.Drawing.Font("Microsoft Sans Serif", fact_letra + 3.75F, System.Drawing.FontStyle.Bold);
 
 
 
@@ -266,8 +266,8 @@ namespace WindowsFormsApplication1
 
 			// Unlike in RedimensionarPanelInferior, here the panel is only 139 units wide, enough
 			// for the button column. RedimensionarPanelInferior later widens it to 1707.
-			this.pnl_SpikeSorting.Size = new System.Drawing.Size((int)Convert.ToInt16(139 * VariablesGlobales.RAncho), (int)Convert.ToInt16(475 * VariablesGlobales.RAlto));
-			this.pnl_SpikeSorting.Location = new System.Drawing.Point((int)Convert.ToInt16(12 * VariablesGlobales.RAncho), (int)Convert.ToInt16(35 * VariablesGlobales.RAlto));
+			this.pnl_SpikeSorting.Size = new System.Drawing.Size(Convert.ToInt16(139 * VariablesGlobales.RAncho), Convert.ToInt16(475 * VariablesGlobales.RAlto));
+			this.pnl_SpikeSorting.Location = new System.Drawing.Point(Convert.ToInt16(12 * VariablesGlobales.RAncho), Convert.ToInt16(35 * VariablesGlobales.RAlto));
 			// Update forces an immediate repaint of the invalidated areas, so the new layout is
 			// drawn without waiting for the message loop.
 			this.pnl_SpikeSorting.Update();
@@ -275,7 +275,7 @@ namespace WindowsFormsApplication1
 
 			// The compact form is 183 x 565 units. That is 44 wider and 90 taller than the panel,
 			// the same margins RedimensionarPanelInferior keeps.
-			this.Size = new System.Drawing.Size((int)Convert.ToInt16(183 * VariablesGlobales.RAncho), (int)Convert.ToInt16(565 * VariablesGlobales.RAlto));
+			this.Size = new System.Drawing.Size(Convert.ToInt16(183 * VariablesGlobales.RAncho), Convert.ToInt16(565 * VariablesGlobales.RAlto));
 
 			this.Update();
 

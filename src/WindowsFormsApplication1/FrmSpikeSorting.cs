@@ -172,7 +172,7 @@ namespace WindowsFormsApplication1
                 {
                     if (ElegirArchivo())
                     {
-                        this.Text = "Spike Sorting - " + VariablesGlobales.nombre_archivo.ToString();
+                        this.Text = "Spike Sorting - " + VariablesGlobales.nombre_archivo;
                         lbl_estado.Visible = true;
                         Estado("Uploading data");
                         // Changing the caption here moves the next click into the cancel branch
@@ -270,7 +270,7 @@ namespace WindowsFormsApplication1
                 // inicioLineas keeps the value count at the start of each of the last
                 // lineas_piedepagina lines, so the footer can be cut by lines, numeric or not.
                 int[] inicioLineas = new int[Math.Max(1UL, VariablesGlobales.lineas_piedepagina)];
-                while (!objReader.EndOfStream && i <= Convert.ToUInt64(VariablesGlobales.max_cant_lineas))
+                while (!objReader.EndOfStream && i <= VariablesGlobales.max_cant_lineas)
                 {
                     inicioLineas[i % (ulong)inicioLineas.Length] = x;
                     texto = objReader.ReadLine();
@@ -300,7 +300,7 @@ namespace WindowsFormsApplication1
                     // slot that becomes the spare one is cleared. A negative result is clamped to
                     // 0, which empties the vector.
                     ulong primeraLineaPie = i - Math.Min(i - 1, VariablesGlobales.lineas_piedepagina);
-                    p = (Convert.ToInt64(VariablesGlobales.datos.Length) - (x - inicioLineas[primeraLineaPie % (ulong)inicioLineas.Length]));
+                    p = (VariablesGlobales.datos.Length - (x - inicioLineas[primeraLineaPie % (ulong)inicioLineas.Length]));
                     if (p < 0)
                     {
                         p = 0;
@@ -337,7 +337,7 @@ namespace WindowsFormsApplication1
             Array.Resize(ref vectorresultado, vector.Length);
             for (int i = 0; i < vector.Length; i++)
             {
-                vectorresultado[i] = Math.Abs(Convert.ToDouble(vector[i]));
+                vectorresultado[i] = Math.Abs(vector[i]);
             }
             return vectorresultado;
 
@@ -354,11 +354,11 @@ namespace WindowsFormsApplication1
             {
                 // For an even count the median is the mean of the two middle values. For example,
                 // {1, 3, 5, 9} gives (3 + 5) / 2 = 4.
-                retorno = Convert.ToDouble((((Convert.ToDouble(vector[(vector.Length / 2 - 1)])) + (Convert.ToDouble(vector[(vector.Length / 2)]))) / 2));
+                retorno = (vector[vector.Length / 2 - 1] + vector[vector.Length / 2]) / 2;
             }
             else
             {
-                retorno = Convert.ToDouble(vector[vector.Length / 2]);
+                retorno = vector[vector.Length / 2];
             }
             return retorno;
         }
@@ -369,7 +369,7 @@ namespace WindowsFormsApplication1
             Double medvector = 0;
             for (int i = 0; i < vector.Length; i++)
             {
-                medvector = medvector + Convert.ToDouble(vector[i]);
+                medvector = medvector + vector[i];
             }
             // An empty vector gives 0/0, which is NaN rather than an exception.
             d1 = medvector / vector.Length;
@@ -416,7 +416,7 @@ namespace WindowsFormsApplication1
                 case 1://mayor
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) > condicion)
+                        if (vector[i] > condicion)
                         {
                             elementosencontrados++;
                         }
@@ -424,7 +424,7 @@ namespace WindowsFormsApplication1
                     Array.Resize(ref retorno, retorno.Length + elementosencontrados);
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) > condicion)
+                        if (vector[i] > condicion)
                         {
                             retorno[arrayindice] = i + plus;
                             arrayindice = arrayindice + 1;
@@ -435,7 +435,7 @@ namespace WindowsFormsApplication1
                 case 2://menor
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) < condicion)
+                        if (vector[i] < condicion)
                         {
                             elementosencontrados++;
                         }
@@ -443,7 +443,7 @@ namespace WindowsFormsApplication1
                     Array.Resize(ref retorno, retorno.Length + elementosencontrados);
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) < condicion)
+                        if (vector[i] < condicion)
                         {
                             retorno[arrayindice] = i + plus;
                             arrayindice = arrayindice + 1;
@@ -454,7 +454,7 @@ namespace WindowsFormsApplication1
                 case 3://igual
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) == condicion)
+                        if (vector[i] == condicion)
                         {
                             elementosencontrados++;
                         }
@@ -462,7 +462,7 @@ namespace WindowsFormsApplication1
                     Array.Resize(ref retorno, retorno.Length + elementosencontrados);
                     for (int i = (desde-1); i < hasta; i++)
                     {
-                        if (Convert.ToDouble(vector[i]) == condicion)
+                        if (vector[i] == condicion)
                         {
                             retorno[arrayindice] = i + plus;
                             arrayindice = arrayindice + 1;
@@ -526,7 +526,7 @@ namespace WindowsFormsApplication1
             {
                 // Sample index to milliseconds. For example, index 240 at fs = 24000 Hz gives 10
                 // ms.
-                retorno[i] = ((Convert.ToDouble(VariablesGlobales.index[i])) / (Convert.ToDouble(VariablesGlobales.fs)) * 1000);
+                retorno[i] = VariablesGlobales.index[i] / VariablesGlobales.fs * 1000;
             }
             return retorno;
 
@@ -709,7 +709,7 @@ namespace WindowsFormsApplication1
             double[] rdiferencia2;
             double maximiza = 0;
 
-            cuenta = Convert.ToDouble(vector.Length);
+            cuenta = vector.Length;
             Array.Sort(vector);
 
             Array.Resize(ref vectoraux, Convert.ToInt32(cuenta));
