@@ -525,7 +525,6 @@ namespace WindowsFormsApplication1
         {
             int k = VariablesGlobales.index.Length;
             double[] time = new double[k];
-            double salida;
             DialogResult dialogresult;
             for (int i = 0; i < k; i++)
             {
@@ -550,10 +549,9 @@ namespace WindowsFormsApplication1
                         outputfile.WriteLine("N°;Time(ms);Cluster");
                         for (int i = 0; i < k; i++)
                         {
-                            salida = VariablesGlobales.spikesclasificados[i, 0];
                             // The numbers are written with the current culture, so the decimal
                             // separator in the time column follows the system settings.
-                            outputfile.WriteLine(VariablesGlobales.index[i] + ";" + time[i] + ";" + salida);
+                            outputfile.WriteLine(VariablesGlobales.index[i] + ";" + time[i] + ";" + VariablesGlobales.spikesclasificados[i, 0]);
 
                         }
                     }

@@ -29,9 +29,6 @@ namespace WindowsFormsApplication1
             double x0;
             double xlast;
 
-            int num_A = A.Length;
-            int num_B = B.Length;
-
             // The filter order is one less than the longest coefficient vector: 5 coefficients
             // give order 4. The 3 * order padding length requires datos to hold more than nfact
             // samples, or the reflection loops index out of range.
@@ -98,7 +95,6 @@ namespace WindowsFormsApplication1
 
             BckGWorkerDSpikes.ReportProgress(1);
 
-            int m = 0;
             Array.Resize(ref Datos_out, numero_datos);
 
             // Drops the nfact leading pad samples and keeps numero_datos - 1 filtered samples.
@@ -107,7 +103,6 @@ namespace WindowsFormsApplication1
             for (int j = nfact; j <= numero_datos + nfact - 2; j++)
             {
                 Datos_out[j - nfact] = Senal_filtrada[j];
-                m = j;
                 BckGWorkerDSpikes.ReportProgress(1);
             }
 
@@ -219,10 +214,9 @@ namespace WindowsFormsApplication1
             chrt_Senial.ChartAreas[0].CursorY.AutoScroll = true;
             chrt_Senial.ChartAreas[0].CursorY.IsUserSelectionEnabled = true;
 
-            string[] series = { "Data" };
             chrt_Senial.Titles.Add("Uploaded data");
             chrt_Senial.Titles[0].Font = new Font("Microsoft Sans Serif", 9, FontStyle.Bold);
-            var Serie1 = chrt_Senial.Series.Add(series[0]);
+            var Serie1 = chrt_Senial.Series.Add("Data");
 
             // A series with more than about a million points uses FastLine, which draws quicker
             // but supports fewer styling options than Line. The test uses the global data length
@@ -250,10 +244,7 @@ namespace WindowsFormsApplication1
         /// <param name="vector"></param>
         public void GraficarSpikesDetectados(uint[] vector)
         {
-            string[] series = { };
-            string[] series2 = { "Position of Spikes" };
-
-            var Serie3 = chrt_Senial.Series.Add(series2[0]);
+            var Serie3 = chrt_Senial.Series.Add("Position of Spikes");
 
             Serie3.ChartType = SeriesChartType.Point;
             Serie3.MarkerStyle = MarkerStyle.Triangle;
@@ -281,8 +272,7 @@ namespace WindowsFormsApplication1
             switch (deteccion)
             {
                 case "pos":
-                    string[] series = { "Min. Positive Threshold" };
-                    var Serie1 = chrt_Senial.Series.Add(series[0]);
+                    var Serie1 = chrt_Senial.Series.Add("Min. Positive Threshold");
                     Serie1.ChartType = SeriesChartType.Line;
                     Serie1.Color = Color.Blue;
 
@@ -295,8 +285,7 @@ namespace WindowsFormsApplication1
 
 
                 case "neg":
-                    string[] series3 = { "Min. Negative Threshold" };
-                    var Serie3 = chrt_Senial.Series.Add(series3[0]);
+                    var Serie3 = chrt_Senial.Series.Add("Min. Negative Threshold");
                     Serie3.ChartType = SeriesChartType.Line;
                     Serie3.Color = Color.LightBlue;
 
@@ -307,12 +296,10 @@ namespace WindowsFormsApplication1
                     break;
 
                 case "both":
-                    string[] series5 = { "Min. Positive Threshold" };
-                    var Serie5 = chrt_Senial.Series.Add(series5[0]);
+                    var Serie5 = chrt_Senial.Series.Add("Min. Positive Threshold");
                     Serie5.ChartType = SeriesChartType.Line;
                     Serie5.Color = Color.Blue;
-                    string[] series6 = { "Min. Negative Threshold" };
-                    var Serie6 = chrt_Senial.Series.Add(series6[0]);
+                    var Serie6 = chrt_Senial.Series.Add("Min. Negative Threshold");
                     Serie6.ChartType = SeriesChartType.Line;
                     Serie6.Color = Color.LightBlue;
 
@@ -367,8 +354,7 @@ namespace WindowsFormsApplication1
             switch (deteccion)
             {
                 case "pos":
-                    string[] series = { "Max. Positive Threshold" };
-                    var Serie1 = chrt_Senial.Series.Add(series[0]);
+                    var Serie1 = chrt_Senial.Series.Add("Max. Positive Threshold");
                     Serie1.ChartType = SeriesChartType.Line;
                     Serie1.Color = Color.Green;
 
@@ -381,8 +367,7 @@ namespace WindowsFormsApplication1
 
 
                 case "neg":
-                    string[] series3 = { "Max. Negative Threshold" };
-                    var Serie3 = chrt_Senial.Series.Add(series3[0]);
+                    var Serie3 = chrt_Senial.Series.Add("Max. Negative Threshold");
                     Serie3.ChartType = SeriesChartType.Line;
                     Serie3.Color = Color.LightGreen;
 
@@ -393,12 +378,10 @@ namespace WindowsFormsApplication1
                     break;
 
                 case "both":
-                    string[] series5 = { "Max. Positive Threshold" };
-                    var Serie5 = chrt_Senial.Series.Add(series5[0]);
+                    var Serie5 = chrt_Senial.Series.Add("Max. Positive Threshold");
                     Serie5.ChartType = SeriesChartType.Line;
                     Serie5.Color = Color.Green;
-                    string[] series6 = { "Max. Negative Threshold" };
-                    var Serie6 = chrt_Senial.Series.Add(series6[0]);
+                    var Serie6 = chrt_Senial.Series.Add("Max. Negative Threshold");
                     Serie6.ChartType = SeriesChartType.Line;
                     Serie6.Color = Color.LightGreen;
 
@@ -793,7 +776,6 @@ namespace WindowsFormsApplication1
             double sum_res = 0;
             double[] NuevaDistanciaCenEu_2 = new double[cpen_z];
             double NuevaDistanciaCenEu_3 = 0;
-            int valor_distminima = 0;
 
             /* matriz donde guardaremos el valor de las distancias minimizadas */
             double[,] da_min = new double[cpen_k, 3];

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.Configuration;
-using System.Collections.Specialized;
 using System.Security.Cryptography;
 
 
@@ -77,7 +76,6 @@ namespace WindowsFormsApplication1
         /// </summary>
         public static bool CargarParametros()
         {
-            bool bolretorno = true;
             VariablesGlobales.max_cant_lineas = System.Convert.ToUInt64(LeerParametro("max_cant_lineas"));
             VariablesGlobales.lineas_encabezado = System.Convert.ToUInt64(LeerParametro("lineas_encabezado"));
             VariablesGlobales.lineas_piedepagina = System.Convert.ToUInt64(LeerParametro("lineas_piedepagina"));
@@ -103,7 +101,7 @@ namespace WindowsFormsApplication1
             // Refractory period converted from milliseconds to whole samples, rounded down. For
             // example, ref_ms = 1.5 at fs = 24000 Hz gives floor(1.5 * 24) = 36 samples.
             VariablesGlobales.reff = System.Convert.ToInt32(Math.Floor(VariablesGlobales.ref_ms * ((VariablesGlobales.fs) / 1000)));
-            return bolretorno;
+            return true;
         }
         
         /// <summary>
@@ -115,9 +113,7 @@ namespace WindowsFormsApplication1
         {
             try
             {
-                NameValueCollection appSettings = ConfigurationManager.AppSettings;
-                string result = appSettings[key] ?? "Parámetro no encontrado";
-                return result;
+                return ConfigurationManager.AppSettings[key] ?? "Parámetro no encontrado";
             }
             catch (ConfigurationErrorsException)
             {
@@ -365,15 +361,13 @@ namespace WindowsFormsApplication1
 
         public Double Media(Double[] vector)
         {
-            Double d1 = 0;
             Double medvector = 0;
             for (int i = 0; i < vector.Length; i++)
             {
                 medvector = medvector + vector[i];
             }
             // An empty vector gives 0/0, which is NaN rather than an exception.
-            d1 = medvector / vector.Length;
-            return d1;
+            return medvector / vector.Length;
         }
 
         /// <summary>
@@ -384,16 +378,13 @@ namespace WindowsFormsApplication1
         {
             Double media = 0;
             Double sumatoria = 0;
-            Double bolretorno = 0;
             media = vector.Average(); //media
             for (int i = 0; i < vector.Length; i++)
             {
                 sumatoria = sumatoria + System.Math.Pow((vector[i] - media), 2);   //se eleva cada componente a la 2
             }
 
-            bolretorno = Math.Sqrt(sumatoria / (vector.Length - 1));  // se calcula la raiz de la sumatoria de los componentes elevados a 2
-
-            return bolretorno;
+            return Math.Sqrt(sumatoria / (vector.Length - 1));  // se calcula la raiz de la sumatoria de los componentes elevados a 2
 
         }
 
@@ -613,11 +604,10 @@ namespace WindowsFormsApplication1
                 // sorts them to the front and makes them the last ones to be selected.
                 if (estadisticoKS.Length > 10)// a partir de más de 10 resultados aplica el algoritmo test KS
                 {
-                    double saux = test_ks(estadisticoKS);
                     Array.Resize(ref KStemp, KStemp.Length + 1);
                     // KStemp grows by one per column, so writing at index i stays in bounds only
                     // because exactly one element is added on every pass.
-                    KStemp[i] = saux;
+                    KStemp[i] = test_ks(estadisticoKS);
                 }
                 else
                 {
@@ -627,8 +617,7 @@ namespace WindowsFormsApplication1
             }
 
             //Para Ordenar el vector y que no se mescle con los datos guardados en coeficientes, agrego el vector creado al vector KStemp que tmb tiene su tabla asociada
-            double[] temporal = KStemp;
-            double[] vectorIndice = new double[temporal.Length];
+            double[] vectorIndice = new double[KStemp.Length];
             for (int R = 0; R < vectorIndice.Length; R++)
             {
                 vectorIndice[R] = R;
@@ -641,13 +630,13 @@ namespace WindowsFormsApplication1
             while (rep)
             {
                 rep = false;
-                for (int a = 0; a < temporal.Length - 1; a++)
+                for (int a = 0; a < KStemp.Length - 1; a++)
                 {
-                    if (temporal[a] > temporal[a + 1])
+                    if (KStemp[a] > KStemp[a + 1])
                     {
-                        datoretorno = temporal[a + 1];
-                        temporal[a + 1] = temporal[a];
-                        temporal[a] = datoretorno;
+                        datoretorno = KStemp[a + 1];
+                        KStemp[a + 1] = KStemp[a];
+                        KStemp[a] = datoretorno;
                         guardandoindice = vectorIndice[a + 1];
                         vectorIndice[a + 1] = vectorIndice[a];
                         vectorIndice[a] = guardandoindice;
@@ -810,10 +799,7 @@ namespace WindowsFormsApplication1
         public double erfc(double x)
         {
             //' Error Function: erfc(x) = 1-erf(x)
-            double datoreorna = 0;
-
-            datoreorna = 1 - erf(x);
-            return datoreorna;
+            return 1 - erf(x);
 
         }
 
@@ -909,7 +895,6 @@ namespace WindowsFormsApplication1
             double first = 0;
             double middle = 0;
             double last = 0;
-            double lenKEPTaux = lenKEPT;
             int j = 0;
 
             x = VectorAMatriz(xvec, 1);
@@ -923,9 +908,9 @@ namespace WindowsFormsApplication1
 
             // lenKEPT must be a whole number from 0 up to, but not including, the convolution
             // length; otherwise nothing is trimmed.
-            if (lenKEPTaux >= 0 && lenKEPTaux < lx && lenKEPTaux == Math.Floor(lenKEPTaux))
+            if (lenKEPT >= 0 && lenKEPT < lx && lenKEPT == Math.Floor(lenKEPT))
             {
-                first = (lx - lenKEPTaux) / 2;
+                first = (lx - lenKEPT) / 2;
                 middle = 1 + Math.Floor(first);
                 last = lx - Math.Ceiling(first);
                 silenvector = RecortarVector(silenvector, Convert.ToInt32(middle), Convert.ToInt32(last));
@@ -933,7 +918,7 @@ namespace WindowsFormsApplication1
             else
             {
                 middle = lf;
-                last = lenKEPTaux;
+                last = lenKEPT;
             }
             j = 0;
             // An even shift starts at the second sample (1-based) and an odd shift at the first,
