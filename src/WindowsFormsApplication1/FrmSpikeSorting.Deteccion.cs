@@ -123,7 +123,7 @@ namespace WindowsFormsApplication1
                     // left in place.
                     if (VariablesGlobales.index.Length > 1)
                     {
-                        Array.Resize(ref (VariablesGlobales.index), VariablesGlobales.index.Length - 1);
+                        Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length - 1);
                     }
 
                     break;
@@ -161,7 +161,7 @@ namespace WindowsFormsApplication1
 
                     if (VariablesGlobales.index.Length > 1)
                     {
-                        Array.Resize(ref (VariablesGlobales.index), VariablesGlobales.index.Length - 1);
+                        Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length - 1);
                     }
 
                     break;
@@ -202,7 +202,7 @@ namespace WindowsFormsApplication1
 
                     if (VariablesGlobales.index.Length > 1)
                     {
-                        Array.Resize(ref (VariablesGlobales.index), VariablesGlobales.index.Length - 1);
+                        Array.Resize(ref VariablesGlobales.index, VariablesGlobales.index.Length - 1);
                     }
 
                     break;

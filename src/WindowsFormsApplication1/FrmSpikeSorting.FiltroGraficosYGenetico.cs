@@ -85,11 +85,11 @@ namespace WindowsFormsApplication1
             // Forward pass over the padded signal; np is the last index, so Filtro returns
             // Datos.Length samples. Reversing, filtering again and reversing back gives zero net
             // phase shift, so spike peaks stay at their original sample positions.
-            Senal_filtrada = Filtro(Convert.ToInt32(longest_coef - 1), A, B, Convert.ToUInt32(Datos.Length - 1), Datos);
+            Senal_filtrada = Filtro(Convert.ToInt32(nfilt), A, B, Convert.ToUInt32(Datos.Length - 1), Datos);
 
             Array.Reverse(Senal_filtrada);
 
-            Senal_filtrada = Filtro(Convert.ToInt32(longest_coef - 1), A, B, Convert.ToUInt32(Senal_filtrada.Length - 1), Senal_filtrada);
+            Senal_filtrada = Filtro(Convert.ToInt32(nfilt), A, B, Convert.ToUInt32(Senal_filtrada.Length - 1), Senal_filtrada);
 
             Array.Reverse(Senal_filtrada);
 

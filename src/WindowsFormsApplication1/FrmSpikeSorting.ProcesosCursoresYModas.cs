@@ -110,7 +110,7 @@ namespace WindowsFormsApplication1
                 // Spikes have to be classified before plotting, because GraficarClustering reads
                 // the per-cluster arrays and counts that this call fills in.
                 ClasificarSpikes(VariablesGlobales.spikes, VariablesGlobales.inspk, VariablesGlobales.solucion, VariablesGlobales.indexMS);
-                this.Cursor = System.Windows.Forms.Cursors.Default; ;
+                this.Cursor = System.Windows.Forms.Cursors.Default;
                  Estado("Classified spikes");
                  // Index 1 of the solution is read here as the number of clusters found. Only
                  // three charts exist, so any clusters past the third are not drawn.
@@ -489,7 +489,6 @@ namespace WindowsFormsApplication1
             }
 
             // When two bins tie, IndexOf picks the first, so the lower bin wins.
-            val = Enumerable.Max(RepeticionesRango);
             val = Enumerable.Max(RepeticionesRango);
             indexModa = Array.IndexOf(RepeticionesRango, val);
             A = Rango[indexModa, 0];

@@ -733,7 +733,6 @@ namespace WindowsFormsApplication1
                         break;
                     }
                 }
-                Array.Resize(ref vectoraux, nuevovectoraux.Length);
                 vectoraux = nuevovectoraux;
                 Array.Resize(ref cumulativo, vectoraux.Length + 1);
                 // The leading 0 lets cumulativo[i] be the CDF just before the i-th distinct value
