@@ -557,46 +557,46 @@ namespace WindowsFormsApplication1
             // For example, with a screen width of 1920 and RAncho of 1, the left edge is
             // floor((1920 − 1751) / 2) = 84. Convert.ToInt16 throws an exception if a scaled value
             // goes past 32767.
-            int width_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AnchoActual - (1751) * RAncho) / 2));
-            int height_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AltoActual - (565) * RAlto) / 2));
+            int width_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AnchoActual - 1751 * RAncho) / 2));
+            int height_inicial = Convert.ToInt16(Math.Floor((VariablesGlobales.AltoActual - 565 * RAlto) / 2));
 
             Location = new Point(width_inicial, height_inicial);
-            this.Size = new Size(Convert.ToInt16((1751) * RAncho), Convert.ToInt16((565) * RAlto));
+            this.Size = new Size(Convert.ToInt16(1751 * RAncho), Convert.ToInt16(565 * RAlto));
 
-            this.pnl_SpikeSorting.Size = new Size(Convert.ToInt16((1707) * RAncho), Convert.ToInt16((475) * RAlto));
-            this.chrt_Senial.Size = new Size(Convert.ToInt16((1376) * RAncho), Convert.ToInt16((406) * RAlto));
+            this.pnl_SpikeSorting.Size = new Size(Convert.ToInt16(1707 * RAncho), Convert.ToInt16(475 * RAlto));
+            this.chrt_Senial.Size = new Size(Convert.ToInt16(1376 * RAncho), Convert.ToInt16(406 * RAlto));
             
             //lbl_NLineasLeyenda
-            this.lbl_NLineasLeyenda.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
-            this.lbl_NLineasLeyenda.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((13) * VariablesGlobales.RAlto));
+            this.lbl_NLineasLeyenda.Size = new Size(Convert.ToInt16(93 * RAncho), Convert.ToInt16(44 * RAlto));
+            this.lbl_NLineasLeyenda.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(13 * VariablesGlobales.RAlto));
             
             //lbl_NLineas
-            this.lbl_NLineas.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
-            this.lbl_NLineas.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((74) * VariablesGlobales.RAlto));
+            this.lbl_NLineas.Size = new Size(Convert.ToInt16(93 * RAncho), Convert.ToInt16(44 * RAlto));
+            this.lbl_NLineas.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(74 * VariablesGlobales.RAlto));
 
             //chkB_Umbral
-            this.chkB_Umbral.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((151) * VariablesGlobales.RAlto));
+            this.chkB_Umbral.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(151 * VariablesGlobales.RAlto));
 
             //chkB_UmbralMax
-            this.chkB_UmbralMax.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((187) * VariablesGlobales.RAlto));
+            this.chkB_UmbralMax.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(187 * VariablesGlobales.RAlto));
 
             //chkB_Grilla_Datos
-            this.chkB_Grilla_Datos.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((223) * VariablesGlobales.RAlto));
+            this.chkB_Grilla_Datos.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(223 * VariablesGlobales.RAlto));
 
             //chkB_Leyenda_Datos
-            this.chkB_Leyenda_Datos.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((259) * VariablesGlobales.RAlto));
+            this.chkB_Leyenda_Datos.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(259 * VariablesGlobales.RAlto));
 
             //lbl_NSpikesLeyenda
-            this.lbl_NSpikesLeyenda.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
-            this.lbl_NSpikesLeyenda.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((314) * VariablesGlobales.RAlto));
+            this.lbl_NSpikesLeyenda.Size = new Size(Convert.ToInt16(93 * RAncho), Convert.ToInt16(44 * RAlto));
+            this.lbl_NSpikesLeyenda.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(314 * VariablesGlobales.RAlto));
             
             //lbl_NSpikes
-            this.lbl_NSpikes.Size = new Size(Convert.ToInt16((93) * RAncho), Convert.ToInt16((44) * RAlto));
-            this.lbl_NSpikes.Location = new Point(Convert.ToInt16((1410) * VariablesGlobales.RAncho), Convert.ToInt16((375) * VariablesGlobales.RAlto));
+            this.lbl_NSpikes.Size = new Size(Convert.ToInt16(93 * RAncho), Convert.ToInt16(44 * RAlto));
+            this.lbl_NSpikes.Location = new Point(Convert.ToInt16(1410 * VariablesGlobales.RAncho), Convert.ToInt16(375 * VariablesGlobales.RAlto));
             
             //pnl_grp1
-            this.pnl_grp1.Location = new Point(Convert.ToInt16((136) * RAncho), Convert.ToInt16((19) * RAlto));
-            this.pnl_grp1.Size = new Size(Convert.ToInt16((1548) * RAncho), Convert.ToInt16((435) * RAlto));
+            this.pnl_grp1.Location = new Point(Convert.ToInt16(136 * RAncho), Convert.ToInt16(19 * RAlto));
+            this.pnl_grp1.Size = new Size(Convert.ToInt16(1548 * RAncho), Convert.ToInt16(435 * RAlto));
 
             // The panel is made visible only after it has been placed and sized.
             this.pnl_grp1.Visible = true;
