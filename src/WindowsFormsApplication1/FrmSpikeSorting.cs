@@ -681,7 +681,6 @@ namespace WindowsFormsApplication1
         {
             double[] vectoraux = new double[0];
             double[] nuevovectoraux;
-            double[] e = new double[0];
             double[] cumulativo = new double[0];
             double[] n = new double[0];
             double[] NouM;
@@ -691,7 +690,6 @@ namespace WindowsFormsApplication1
             double x = 0;
             double m = 0;
             double[] error1;
-            double[] error2;
             double[] diferencia1;
             double[] diferencia2;
             double[] rdiferencia1;
@@ -774,7 +772,6 @@ namespace WindowsFormsApplication1
                 error1[i] = 0.5 * erfc(-(NouM[i] - x) / (Math.Sqrt(2) * m));
             }
 
-            error2 = new double[error1.Length];
             diferencia1 = new double[error1.Length];
             diferencia2 = new double[error1.Length];
             // Gap below each step, between F before the value and Φ.
@@ -1061,7 +1058,6 @@ namespace WindowsFormsApplication1
         public double[] ObtenerIndices(double lx, double lf)
         {
             double[] vector = new double[0];
-            double[] K = new double[0];
             int j = 0;
 
 
